@@ -97,14 +97,14 @@ namespace Tomate{
 				for(int i = 0; i < code.Length; i++) {
 					magic[i] = (short)(data[i] * _keys[i] + data[i] % _keys[i]);
 					var byteArr = BitConverter.GetBytes(magic[i]);
-					fs.Write(byteArr);
+					fs.Write(byteArr, 0, byteArr.Length);
 				}
 
 				long t = offset.ToUnixTimeSeconds();
 				t = t * _key + t % _key;
 
 				var byteArr1 = BitConverter.GetBytes(t);
-                fs.Write(byteArr1);	
+                fs.Write(byteArr1, 0, byteArr1.Length);	
 
 				fs.Close();
 
@@ -139,7 +139,7 @@ namespace Tomate{
 					tempData[0] = readData[i*2];
 					tempData[1] = readData[i*2+1];
 
-					magic[i]=BitConverter.ToInt16(tempData);
+					magic[i]=BitConverter.ToInt16(tempData, 0);
 					newdata[i] = (byte)((magic[i] - magic[i] % _keys[i]) / _keys[i]);
 
 					if (newdata[i] < 48 || newdata[i] > 57)
@@ -155,7 +155,7 @@ namespace Tomate{
 				for (int i = 0; i < 8; i++)
 						oldtime[i] = readData[i + 32];
 
-				long newTime = BitConverter.ToInt64(oldtime);
+				long newTime = BitConverter.ToInt64(oldtime, 0);
 				newTime = (newTime - newTime % _key) / _key;
 
 				DateTimeOffset orign = File.GetCreationTime(Info.ProductFile);

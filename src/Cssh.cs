@@ -51,7 +51,7 @@ namespace Tomate
             }
             catch
             {
-                strResult = "Connecttion error.";
+                strResult = "Connection error.";
                 Fail = true;
             }
 

@@ -588,7 +588,7 @@ namespace Tomate
         /// Binds the mouse and paint handlers to the page's new PictureBox. A page is appended only
         /// when data_add is set, named from idx + 1. The last page becomes current whatever idx is.
         /// </summary>
-        public void AddPage(int idx, PictureBox pb, bool data_add)
+        public void AddPage(int idx, PictureBox pb, bool data_add = true)
         {
             pbPage = pb;
             InitPictBox(pbPage);
@@ -888,14 +888,14 @@ namespace Tomate
         /// </summary>
         public float GetDpiMulti()
         {
-            return pbPage.DeviceDpi / 96f;
+            using (var g = pbPage.CreateGraphics()) return g.DpiX / 96f;
         }
         /// <summary>
         /// Divides out the DPI scale and rounds, so size 12 at 144 DPI gives 8.
         /// </summary>
         public float ConvFontSize(float size)
         {
-            return (float)Math.Round(size / (pbPage.DeviceDpi / 96f));
+            using (var g = pbPage.CreateGraphics()) return (float)Math.Round(size / (g.DpiX / 96f));
         }
         public void SetStep(int i)
         {
@@ -1538,7 +1538,7 @@ namespace Tomate
             {
                 // The caption has the form name, FontSep, size; if it cannot be parsed,
                 // Info.DefaultFont is used.
-                string[] str = btnFont.Text.Split(Info.FontSep, StringSplitOptions.RemoveEmptyEntries);
+                string[] str = btnFont.Text.Split(new[] { Info.FontSep }, StringSplitOptions.RemoveEmptyEntries);
                 try
                 {
                     Font fnt = new Font(str[0], float.Parse(str[1]), btnFont.Font.Style);
@@ -1686,7 +1686,7 @@ namespace Tomate
         /// the script can override them. isColorChange is cleared at the end so an override applies
         /// to this item only. fg marks items whose text comes from the script result.
         /// </summary>
-        public void execDraw(Graphics g, ImgData id, Rectangle rect, bool isscript)
+        public void execDraw(Graphics g, ImgData id, Rectangle rect, bool isscript = false)
         {
             bool fg = false;
 
@@ -1704,7 +1704,7 @@ namespace Tomate
             if (string.IsNullOrEmpty(id.Script))
                 id.Script = "";
 
-            if (id.Script.StartsWith('['))
+            if (id.Script.StartsWith("[", StringComparison.Ordinal))
             {
                 fg = true;
             }
@@ -2127,7 +2127,7 @@ namespace Tomate
         /// <summary>
         /// idx counts from the end of the list: with 5 items, idx 0 is list index 4.
         /// </summary>
-        public void SelectIndex(int idx, bool sel)
+        public void SelectIndex(int idx, bool sel = true)
         {
             selidx = curPage.imgList.Count - idx - 1;
             if (selidx >= 0)

@@ -5,7 +5,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Media;
-using System.Text.Unicode;
 using System.Timers;
 using System.Windows.Forms;
 using WinFormsTimer = System.Windows.Forms.Timer;
@@ -887,7 +886,7 @@ namespace Tomate
             else if (clm == 1)//ID
             {
                 string val = (string)dataGridView1[clm, row].Value;
-                if (gdi.Pages.Page[Page].CheckSameID(val))
+                if (val != img.ID && gdi.Pages.Page[Page].CheckSameID(val))
                 {
                     dataGridView1.Rows[row].ErrorText = Properties.Resources.AlreadyUse;
                     dataGridView1[clm, row].Value = lastval;//前回の値に設定する。

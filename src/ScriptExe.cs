@@ -34,7 +34,7 @@ namespace Tomate
 						// Every segment before the last '=' is a key sharing the last segment's
 						// value, so "a=b=5" adds both a and b with value "5". A line without '='
 						// adds a key with an empty value.
-						var ss = line.Split("=", StringSplitOptions.None);
+						var ss = line.Split(new[] { "=" }, StringSplitOptions.None);
 						int num = ss.Length - 1;
 						var vals = ss[num];
 						// The two characters backslash and n in the file become a real line break
@@ -149,7 +149,7 @@ namespace Tomate
 					// condition handling below.
 					if (id.type != ImgData.ItemType.INI)
 					{
-						if (s.StartsWith('['))
+						if (s.StartsWith("[", StringComparison.Ordinal))
 						{
 							vals = rt = getValue(s);
 							isColorChange = true;
@@ -166,7 +166,7 @@ namespace Tomate
 								var ss = Subs.SplitColon(s);
 								if (ss.Length > 1)
 								{
-									var cs = ss[1].Split(",", StringSplitOptions.None);
+									var cs = ss[1].Split(new[] { "," }, StringSplitOptions.None);
 									// Entries with '=' match by key, bare entries match by
 									// position. The loop does not stop at a match, so a later
 									// entry overrides an earlier one.
@@ -202,7 +202,7 @@ namespace Tomate
 								// "*" entry applies only when nothing matched.
 								for (int i = 1; i < ss.Length; i++)
 								{
-									var sss = ss[i].Split(',', StringSplitOptions.None);
+									var sss = ss[i].Split(new[] { ',' }, StringSplitOptions.None);
 									if (sss.Length > 0)
 									{
 										var ssss = Subs.SplitMark(sss[0], '=');
@@ -255,7 +255,7 @@ namespace Tomate
 								vals = getValue(ss[0]);
 								if (ss.Length == 3)
 								{
-									var sss = ss[2].Split(",", StringSplitOptions.None);
+									var sss = ss[2].Split(new[] { "," }, StringSplitOptions.None);
 									if (sss.Length > 1)
 										sb = sss;
 								}
@@ -299,43 +299,43 @@ namespace Tomate
 						execFormula(s);
 					}
 
-					if (s.Contains("if{"))
+					if (item.Contains("if{"))
 					{
 						s = Subs.getEnclosing(item, "if{", "}");
 						words = Subs.SplitColon(s);
 						if (words.Length > 0)
 						{
-							if (execFormula(s) > 0)
+							if (execFormula(words[0]) > 0)
 							{
 								if (words.Length > 1)
 								{
-									execScript(words[1], id);
+									rt = execScript(words[1], id);
 								}
 							}
 							else
 							{
 								if (words.Length > 2)
 								{
-									execScript(words[2], id);
+									rt = execScript(words[2], id);
 								}
 							}
 						}
 					}
 
-					if (s.Contains("swi{"))
+					if (item.Contains("swi{"))
 					{
 						s = Subs.getEnclosing(item, "swi{", "}");
 						words = Subs.SplitColon(s);
 						if (words.Length > 1)
 						{
 							// An index outside the listed branches falls back to the first branch.
-							int n = (int)execFormula(s);
+							int n = (int)execFormula(words[0]);
 							if (n < words.Length - 2)
 							{
-								execScript(words[n + 1], id);
+								rt = execScript(words[n + 1], id);
 							}
 							else
-							{ execScript(words[1], id); }
+							{ rt = execScript(words[1], id); }
 						}
 					}
 				}

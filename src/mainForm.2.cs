@@ -3,22 +3,6 @@ using System.Diagnostics;
 
 namespace Tomate {
     public partial class mainForm : Form {
-        /// <summary>
-        /// Records which page load or save last completed. Handlers set it only after success.
-        /// </summary>
-        private enum InfoMsg
-        {
-            none,
-            pad_load,
-            msg_load,
-            sel_load,
-            pad_save,
-            msg_save,
-            sel_save,
-            page_save,
-            page_insert
-        };
-
         private void savePageToolStripMenuItem_Click(object sender, EventArgs e) {
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.Title = Properties.Resources.PageSave;
@@ -122,7 +106,7 @@ namespace Tomate {
                     brush = new System.Drawing.SolidBrush(Color.Transparent);
                     rect = new Rectangle(data.X, data.Y, data.W, data.H);
                     g.FillRectangle(brush, rect);
-                    gdi.execDraw(g, data, rect, ignore_flip_rotation:true);
+                    gdi.execDraw(g, data, rect);
                 }
                 switch(rotate) {
                     case 1: bmp.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); break;

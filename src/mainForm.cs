@@ -740,7 +740,7 @@ namespace Tomate {
       }
     }
 
-    private DialogResult ExecSave(bool newsave) {
+    private DialogResult ExecSave(bool newsave = false) {
       sortDataByTab();
       // A negative start page is clamped to the first page before saving.
       if (gdi.Pages.StartPage < 0) {

@@ -1,0 +1,95 @@
+namespace Tomate
+{
+    public partial class CustomList : Form
+    {
+        public List<CustomData> DataList;
+
+        public CustomList(GdiExe gdi, CustomData.Type type)
+        {
+            InitializeComponent();
+
+            DataList = new List<CustomData>(type == CustomData.Type.Sound
+                ? gdi.Pages.cdSound ?? CustomData.setSoundDefault() : gdi.Pages.cdMusic ?? new());
+
+            if (Info.Language == 0)
+            {
+                this.Text = "Sound list";
+                clmName.HeaderText = "Name";
+                clmSize.HeaderText = "Size";
+                clmDescription.HeaderText = "Description";
+                btnAdd.Text = "Add";
+                btnRemove.Text = "Remove";
+                btnPlay.Text = "Play";
+                btnClose.Text = "Close";
+            }
+            if (type == CustomData.Type.Music)
+            {
+                this.Text = Info.Language == 0 ? "BGM list" : "BGMリスト";
+            }
+            ShowList();
+        }
+
+        private void ShowList()
+        {
+            dgvList.Rows.Clear();
+            foreach (CustomData cd in DataList)
+            {
+                dgvList.Rows.Add(cd.index, cd.Name, cd.Size, cd.Description);
+            }
+        }
+
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            using OpenFileDialog ofd = new OpenFileDialog();
+            ofd.Filter = "Sound (*.wav;*.mp3;*.ogg)|*.wav;*.mp3;*.ogg|All (*.*)|*.*";
+            ofd.InitialDirectory = Info.CurrentDirectory;
+            if (ofd.ShowDialog() == DialogResult.OK)
+            {
+                AddFile(ofd.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Items refer to a sound by its index, so a new entry takes one above every index in use
+        /// (0 means no sound).
+        /// </summary>
+        private void AddFile(string path)
+        {
+            byte[] data = File.ReadAllBytes(path);
+            DataList.Add(new CustomData
+            {
+                Name = Path.GetFileName(path),
+                Size = (data.Length / 1024.0).ToString("#,0.0") + " KB",
+                FilePath = path,
+                data = data,
+                index = DataList.Count == 0 ? 1 : DataList.Max(x => x.index) + 1
+            });
+            ShowList();
+        }
+
+        private void btnRemove_Click(object sender, EventArgs e)
+        {
+            if (dgvList.CurrentRow == null) return;
+            DataList.RemoveAt(dgvList.CurrentRow.Index);
+            ShowList();
+        }
+
+        private void dgvList_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            DataList[e.RowIndex].Description = (string)dgvList[e.ColumnIndex, e.RowIndex].Value;
+        }
+
+        /// <summary>
+        /// Only WAV data can be played here; other entries stay silent.
+        /// </summary>
+        private void btnPlay_Click(object sender, EventArgs e)
+        {
+            if (dgvList.CurrentRow == null) return;
+            CustomData cd = DataList[dgvList.CurrentRow.Index];
+            if (cd.data != null && Path.GetExtension(cd.Name).ToLower() == ".wav")
+            {
+                new System.Media.SoundPlayer(new MemoryStream(cd.data)).Play();
+            }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System.Drawing.Drawing2D;
+
+namespace Tomate.Tests
+{
+    public class CompileTests : IDisposable
+    {
+        readonly Size monitor = Info.MonitorSize;
+
+        public void Dispose()
+        {
+            Info.MonitorSize = monitor;
+            Info.Rotate90 = Info.Rotate270 = Info.Rotate = false;
+        }
+
+        static ImgData Box(string id, int x, int y, int w, int h, string script)
+        {
+            var d = new ImgData(0, ImgData.ItemType.FBX, new Point(x, y), new Size(w, h), DashStyle.Solid, 1f, Color.Red, Color.Blue, true, true);
+            d.ID = id; d.Script = script; d.V = true;
+            return d;
+        }
+
+        static void Turn(bool r90, bool r270)
+        {
+            Info.MonitorSize = new Size(800, 480);
+            Info.Rotate90 = r90; Info.Rotate270 = r270;
+        }
+
+        [Fact]
+        public void CalcRotate_MapsPageToDevice()
+        {
+            Turn(false, false);
+            Assert.Equal((10, 20, 100, 50), CompileImage.CalcRotate(10, 20, 100, 50));
+            Turn(true, false);
+            Assert.Equal((410, 10, 50, 100), CompileImage.CalcRotate(10, 20, 100, 50));
+            Turn(false, true);
+            Assert.Equal((20, 690, 50, 100), CompileImage.CalcRotate(10, 20, 100, 50));
+        }
+
+        [Fact]
+        public void Compile_TwoPagesWithKeypad_WritesLinesAndImages()
+        {
+            using var form = new mainForm();
+            var gdi = TestUtil.Get<GdiExe>(form, "gdi");
+            gdi.Pages.Page[0].imgList.Add(Box("BOX1", 10, 20, 100, 50, "[count]"));
+            var pad = new PageData(1, "_PAD_");
+            pad.imgList.Add(Box("K1", 0, 0, 40, 40, "(1)"));
+            gdi.Pages.Page.Add(pad);
+            string folder = Path.Combine(Path.GetTempPath(), "hFcompile" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Turn(true, false);
+                Assert.Equal(1, CompileImage.Compile(folder, gdi, "pi", false));
+                string pi = folder + "pi" + Path.DirectorySeparatorChar;
+                Assert.Equal("0:" + gdi.Pages.Page[0].Name, File.ReadAllLines(pi + "pages.tmp").Single());
+                Assert.Equal("BOX1:410,10,50,100,1,0,0,0,#FF0000,#0000FF:[count]", File.ReadAllLines(pi + "0.tmp").Single());
+                Assert.Equal("K1:440,0,40,40,1,0,0,0,#FF0000,#0000FF:(1)", File.ReadAllLines(pi + "PAD.tmp").Single());
+                using (var png = new Bitmap(pi + "0.png")) Assert.Equal(new Size(480, 800), png.Size);
+                Assert.True(File.Exists(pi + "PAD.png"));
+                Assert.True(File.Exists(folder + Info.ExecuteFile));
+            }
+            finally { Directory.Delete(folder, true); }
+        }
+
+        [Fact]
+        public void Compile_CannotWrite_ReturnsMinusOneWithErrorText()
+        {
+            using var form = new mainForm();
+            string file = Path.GetTempFileName();
+            CompileImage.ErrorText = "";
+            Assert.Equal(-1, CompileImage.Compile(file + Path.DirectorySeparatorChar, TestUtil.Get<GdiExe>(form, "gdi"), "pi", false));
+            Assert.NotEmpty(CompileImage.ErrorText);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void TestRun_RuntimeAnswersInputThroughRunForm()
+        {
+            using var form = new mainForm();
+            var gdi = TestUtil.Get<GdiExe>(form, "gdi");
+            gdi.Pages.Page[0].imgList.Add(Box("BOX1", 10, 20, 100, 50, ""));
+            File.Delete(Info.TempFolder + "output.txt");
+            TestUtil.Call(form, "BackgroundWorker2_DoWork", null, null);
+            using var rf = new RunForm(gdi);
+            var output = TestUtil.Get<TextBox>(rf, "tbOutput");
+            bool Shows(string s)
+            {
+                for (int i = 0; i < 100 && !output.Text.Contains(s); i++) { System.Threading.Thread.Sleep(100); TestUtil.Call(rf, "Tm_Tick", null, EventArgs.Empty); }
+                return output.Text.Contains(s);
+            }
+            Assert.True(Shows("BOX1:10,20,100,50"));
+            TestUtil.Get<TextBox>(rf, "tbInput").Text = "hello";
+            TestUtil.Call(rf, "BtnWR_Click", null, null);
+            Assert.True(Shows("input: hello"));
+            TestUtil.Get<TextBox>(rf, "tbInput").Text = "quit";
+            TestUtil.Call(rf, "BtnWR_Click", null, null);
+            Assert.True(Shows("input: quit"));
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Reflection;
+
+// Tests share the program's static state (Info, TaskStack, ScriptExe), so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tomate.Tests
+{
+    /// <summary>Reaches the program's private fields and handlers, the way its own controls do.</summary>
+    static class TestUtil
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            var t = target as Type ?? target.GetType();
+            var m = t.GetMethods(All).First(x => x.Name == method && x.GetParameters().Length == args.Length);
+            return m.Invoke(target is Type ? null : target, args);
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            var t = target as Type ?? target.GetType();
+            var f = t.GetField(field, All);
+            return (T)f.GetValue(target is Type ? null : target);
+        }
+
+        public static void Set(object target, string field, object value)
+        {
+            var t = target as Type ?? target.GetType();
+            t.GetField(field, All).SetValue(target is Type ? null : target, value);
+        }
+    }
+}
