@@ -46,8 +46,6 @@ namespace Tomate
             "bar{[var]:100:V}|vertical bar|縦バー",
             "img{[var]}|image of the image list (from 1)|画像リストの画像 (1から)",
             "-",
-            "pad{[var]}|input with the keypad|キーパッドで入力",
-            "msg{[var]}|message box|メッセージボックス",
             "[var]:sel{[var]:A,B,C}|selector (0=A,1=B also)|セレクタで選択 (0=A,1=B も可)",
             "-",
             "([var]+=1)|calculate (+= -= *= /= %=)|計算 (+= -= *= /= %=)",
@@ -79,7 +77,7 @@ namespace Tomate
             dgv = new DgvExe(dataGridView1);
             src = new BindingSource();
             buttons = [button1, button2, button3, button4, button5, button6, button7];
-            tbText.Font = Info.DefaultFont;
+            tbText.Font = Info.DefaultFont;   // gdi takes the font of new text items from tbText
 
             // Licence: a valid product file activates; without one the trial stays on.
             string code = Activation.getProductCode();

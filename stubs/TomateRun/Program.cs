@@ -27,7 +27,7 @@ static class TomateRun
                 foreach (var e in zip.Entries)
                     using (var s = new MemoryStream()) { e.Open().CopyTo(s); files[e.FullName] = s.ToArray(); }
 
-        string Text(string name) => files.TryGetValue(name, out var b) ? Encoding.UTF8.GetString(b) : "";
+        string Text(string name) => files.TryGetValue(name, out var b) ? new StreamReader(new MemoryStream(b)).ReadToEnd() : "";
         string[] Lines(string name) => Text(name).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
         var sb = new StringBuilder($"loaded {files.Count} files\n");
         foreach (string page in Lines("pages.tmp"))
