@@ -25,5 +25,22 @@ namespace Tomate
         {
             return new List<CustomData>();
         }
+
+        /// <summary>
+        /// A new entry holding the file's bytes. Items refer to a sound by its index, so it takes one
+        /// above every index in the list (0 means no sound).
+        /// </summary>
+        public static CustomData FromFile(string path, List<CustomData> list)
+        {
+            byte[] bytes = File.ReadAllBytes(path);
+            return new CustomData
+            {
+                Name = System.IO.Path.GetFileName(path),
+                Size = (bytes.Length / 1024.0).ToString("#,0.0") + " KB",
+                FilePath = path,
+                data = bytes,
+                index = list.Count == 0 ? 1 : list.Max(x => x.index) + 1
+            };
+        }
     }
 }

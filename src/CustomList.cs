@@ -49,21 +49,9 @@ namespace Tomate
             }
         }
 
-        /// <summary>
-        /// Items refer to a sound by its index, so a new entry takes one above every index in use
-        /// (0 means no sound).
-        /// </summary>
         private void AddFile(string path)
         {
-            byte[] data = File.ReadAllBytes(path);
-            DataList.Add(new CustomData
-            {
-                Name = Path.GetFileName(path),
-                Size = (data.Length / 1024.0).ToString("#,0.0") + " KB",
-                FilePath = path,
-                data = data,
-                index = DataList.Count == 0 ? 1 : DataList.Max(x => x.index) + 1
-            });
+            DataList.Add(CustomData.FromFile(path, DataList));
             ShowList();
         }
 

@@ -49,15 +49,7 @@ namespace Tomate
 
         private void AddFile(string path)
         {
-            byte[] data = File.ReadAllBytes(path);
-            DataList.Add(new CustomData
-            {
-                Name = Path.GetFileName(path),
-                Size = (data.Length / 1024.0).ToString("#,0.0") + " KB",
-                FilePath = path,
-                data = data,
-                index = DataList.Count == 0 ? 1 : DataList.Max(x => x.index) + 1
-            });
+            DataList.Add(CustomData.FromFile(path, DataList));
             ShowList();
         }
 

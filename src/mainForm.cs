@@ -754,7 +754,7 @@ namespace Tomate {
         if (gdi.Save(gdi.Pages.Path)) {
           // The name is the file name up to its first dot. For "C:\\p\\demo.v2.tomate" it is
           // "demo".
-          string[] sb = gdi.Pages.Path.Split('\\');
+          string[] sb = gdi.Pages.Path.Split('\\', '/');
           string[] str = sb[sb.Length - 1].Split('.');
           gdi.Pages.Name = str[0];
           info = InfoMsg.project_save;
@@ -774,7 +774,7 @@ namespace Tomate {
       }
       s.DefaultExt = ".tomate";
       if (s.ShowDialog(this) == DialogResult.OK) {
-        string[] sb = s.FileName.Split('\\');
+        string[] sb = s.FileName.Split('\\', '/');
         string[] str = sb[sb.Length - 1].Split('.');
         gdi.Pages.Name = str[0];
         gdi.Pages.Path = s.FileName;

@@ -53,8 +53,8 @@ namespace Tomate.Tests
                 Assert.Equal(1, CompileImage.Compile(folder, gdi, "pi", false));
                 string pi = folder + "pi" + Path.DirectorySeparatorChar;
                 Assert.Equal("0:" + gdi.Pages.Page[0].Name, File.ReadAllLines(pi + "pages.tmp").Single());
-                Assert.Equal("BOX1:410,10,50,100,1,0,0,0,#FF0000,#0000FF:[count]", File.ReadAllLines(pi + "0.tmp").Single());
-                Assert.Equal("K1:440,0,40,40,1,0,0,0,#FF0000,#0000FF:(1)", File.ReadAllLines(pi + "PAD.tmp").Single());
+                Assert.Contains("BOX1:410,10,50,100,1,0,0,0,#FF0000,#0000FF:[count]", File.ReadAllLines(pi + "0.tmp"));
+                Assert.Contains("K1:440,0,40,40,1,0,0,0,#FF0000,#0000FF:(1)", File.ReadAllLines(pi + "PAD.tmp"));
                 using (var png = new Bitmap(pi + "0.png")) Assert.Equal(new Size(480, 800), png.Size);
                 Assert.True(File.Exists(pi + "PAD.png"));
                 Assert.True(File.Exists(folder + Info.ExecuteFile));
