@@ -531,6 +531,7 @@ namespace Tomate
             {
                 if (id.selected && id.type == 0)
                 {
+                    id.bitmap = (Bitmap)id.bitmap.Clone(); // Mono ignores flips on a bitmap once drawn
                     switch (flip)
                     {
                         case ImgData.FlipType.FLIP_X:

@@ -76,14 +76,14 @@ namespace Tomate {
         if (s.Length > 0 && !s.StartsWith("#")) {
           int l = s.Length + (s.Contains('\x0a') ? 1 : 0);
           for (int p = ch; p < ch + l; p++) {
-            // Find searches from p to the end of the whole text and selects the match. A negative
+            // Find searches from p to the end of the whole text for the match. A negative
             // result means no later match anywhere, so the search ends. A result past this line
             // moves on to the next line.
             p = rtbVariable.Find(var, p, RichTextBoxFinds.WholeWord | RichTextBoxFinds.MatchCase);
             if (p < 0) { return; }
             if (p >= (ch + l)) { break; }
             rtbVariable.ScrollToCaret();
-            rtbVariable.SelectionLength = var.Length;
+            rtbVariable.Select(p, var.Length);
             rtbVariable.SelectionColor = Color.White;
             rtbVariable.SelectionBackColor = Color.Blue;
           }
@@ -110,7 +110,7 @@ namespace Tomate {
             if (p < 0) { return; }
             if (p >= (ch + l)) { break; }
             rtbVariable.ScrollToCaret();
-            rtbVariable.SelectionLength = var.Length;
+            rtbVariable.Select(p, var.Length);
             rtbVariable.SelectionColor = Color.White;
             rtbVariable.SelectionBackColor = Color.Blue;
           }
