@@ -78,9 +78,17 @@ namespace Tomate
             if (lbFonts.SelectedIndex >= 0)
             {
                 curFontIdx = rowIdx[lbFonts.SelectedIndex];
-                pfc = new PrivateFontCollection();
-                pfc.AddFontFile(Fonts.FontList[curFontIdx].path);
-                ff = pfc.Families[0];
+                try
+                {
+                    // An installed family by its name (Mono draws private fonts as boxes), else the file.
+                    ff = new FontFamily(Fonts.FontList[curFontIdx].name);
+                }
+                catch (ArgumentException)
+                {
+                    pfc = new PrivateFontCollection();
+                    pfc.AddFontFile(Fonts.FontList[curFontIdx].path);
+                    ff = pfc.Families[0];
+                }
             }
             FontStyle st = (chkBold.Checked ? FontStyle.Bold : 0) | (chkItalic.Checked ? FontStyle.Italic : 0);
             curFont = new Font(ff, (float)nudSize.Value, st);
