@@ -596,7 +596,7 @@ namespace Tomate
 
             if (data_add)
             {
-                Pages.Page.Add(new PageData(idx, String.Format(Info.PageFormat, idx + 1)));
+                Pages.Page.Add(new PageData(idx, Pages.GetUniqPageName(idx + 1)));
             }
 
             curPage = Pages.Page[Pages.Page.Count - 1];

@@ -355,6 +355,11 @@ namespace Tomate
                 //ダイアログを表示する
                 if (fol.ShowDialog() == DialogResult.OK)
                 {
+                    // A project that was never saved has no name yet; it takes the default one.
+                    if (string.IsNullOrEmpty(gdi.Pages.Name))
+                    {
+                        gdi.Pages.Name = "tomate";
+                    }
                     string root_path = fol.SelectedPath + @"\" + gdi.Pages.Name + @"\";
                     try
                     {
@@ -390,12 +395,6 @@ namespace Tomate
                             Info.TempFolder + Info.ZipFile,
                             root_path + Info.ZipFile
                         );
-                        // The default name applies only to the executable's file name. root_path
-                        // above was already built from the name as it was.
-                        if (string.IsNullOrEmpty(gdi.Pages.Name))
-                        {
-                            gdi.Pages.Name = "tomate";
-                        }
                         File.Copy(
                             Info.TempFolder + Info.ExecuteFile,
                             root_path + gdi.Pages.Name + ".exe"

@@ -20,6 +20,7 @@ namespace Tomate
             SplashForm sf = new();
             owner.Shown += (s, e) => sf.Close();
             sf.Show();
+            Application.DoEvents();   // Mono paints a window only while messages are pumped
             sf.Update();
         }
     }

@@ -622,8 +622,8 @@ namespace Tomate {
 
         /// <summary>
         /// Returns false if the file cannot be loaded or a page with the same name already exists,
-        /// so each of _PAD_, _MSG_ and _SEL_ is open at most once. The final Index is the page
-        /// count taken before Add, which is the page's position in the list.
+        /// so each of _PAD_, _MSG_ and _SEL_ is open at most once. The final Index is an id no other
+        /// page has; index, the page count taken before Add, is the page's position in the list.
         /// </summary>
         private bool insertCustomPage(string name)
         {
@@ -637,9 +637,9 @@ namespace Tomate {
                     return false;
                 }
             }
-            pd.Index = index;
+            pd.Index = gdi.Pages.GetUniqPageIndex();
             gdi.Pages.Page.Add(pd);
-            LoadTabPage(index, index, pd.Name);
+            LoadTabPage(pd.Index, pd.Index, pd.Name);
             gdi.ClearSelect(index);
             Page = index;
             dgv.Flush(gdi.Pages.Page[Page].imgList);

@@ -87,6 +87,7 @@ namespace Tomate
                 Info.Trial = false;
                 Info.ProMode = Activation.getProMode(code);
             }
+            upgradeToolStripMenuItem.Enabled = Info.Activate;   // an upgrade is for an activated product
 
             Directory.CreateDirectory(Info.TempFolder);
             string f = Info.AppFolder;

@@ -708,7 +708,6 @@ namespace Tomate
             chkLine.AutoSize = true;
             chkLine.Name = "chkLine";
             chkLine.Text = "線";
-            chkLine.ThreeState = true;
             chkLine.Click += ChkDraw_Click;
             chkLine.CheckedChanged += ChkLine_CheckedChanged;
             // 
@@ -718,7 +717,6 @@ namespace Tomate
             chkPaint.AutoSize = true;
             chkPaint.Name = "chkPaint";
             chkPaint.Text = "塗り";
-            chkPaint.ThreeState = true;
             chkPaint.Click += ChkDraw_Click;
             chkPaint.CheckedChanged += ChkPaint_CheckedChanged;
             // 
@@ -913,6 +911,7 @@ namespace Tomate
             // spMain
             // 
             spMain.Dock = DockStyle.Fill;
+            spMain.FixedPanel = FixedPanel.Panel1;
             spMain.Name = "spMain";
             spMain.Panel1.Controls.Add(pnlTab);
             spMain.Panel2.Controls.Add(dataGridView1);

@@ -239,8 +239,8 @@ namespace Tomate {
             // A cursor that fails to load is ignored, so panning still works.
             Cursor.Current = new Cursor(new MemoryStream(Properties.Resources.hand_cursor));
           } catch { }
+          gdi.curPoint = e.Location;
         }
-        gdi.curPoint = e.Location;
         ms100 = 0;
       }
 

@@ -96,5 +96,39 @@ namespace Tomate.Tests
             TestUtil.Call(rf, "BtnWR_Click", null, null);
             Assert.True(Shows("input: quit"));
         }
+
+        [Fact]
+        public void OutputFolder_OfANewProjectIsASubfolderOfTheChosenOne()
+        {
+            string chosen = Path.Combine(Path.GetTempPath(), "hFout" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(chosen);
+            File.WriteAllText(Path.Combine(chosen, "keep.txt"), "");
+            using var form = new mainForm();
+            // The save dialog is cancelled, the folder dialog gets the folder, and each question is answered Yes.
+            using var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form m in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (m.GetType().Name == "MessageBoxForm") m.DialogResult = DialogResult.Yes;
+                    if (m.GetType().Name != "DialogForm") continue;
+                    var fb = TestUtil.Get<CommonDialog>(m, "owner") as FolderBrowserDialog;
+                    if (fb != null) fb.SelectedPath = chosen;
+                    m.DialogResult = fb != null ? DialogResult.OK : DialogResult.Cancel;
+                }
+            };
+            t.Start();
+            try
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    TestUtil.Call(form, "DownloadStripButton_Click", null, EventArgs.Empty);
+                    Assert.True(File.Exists(Path.Combine(chosen, "tomate", Info.ZipFile)));
+                    Assert.True(File.Exists(Path.Combine(chosen, "tomate", "tomate.exe")));
+                    Assert.True(File.Exists(Path.Combine(chosen, "keep.txt")));
+                }
+            }
+            finally { Directory.Delete(chosen, true); }
+        }
     }
 }

@@ -12,14 +12,14 @@ namespace Tomate.Tests
             return f;
         }
 
-        // A drag with the box tool on the canvas from (20, 20) to (120, 90).
-        static ImgData DrawBox(mainForm f)
+        // A drag with the box tool (or another) on the canvas from (x, 20) to (x + 100, 90).
+        static ImgData DrawBox(mainForm f, string button = "button3", int x = 20)
         {
-            TestUtil.Call(f, "Btn_Click", F<Button>(f, "button3"), EventArgs.Empty);
+            TestUtil.Call(f, "Btn_Click", F<Button>(f, button), EventArgs.Empty);
             var pb = F<CanvasTabPage>(f, "tab").pb;
-            TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0));
-            TestUtil.Call(pb, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 120, 90, 0));
-            TestUtil.Call(pb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 120, 90, 0));
+            TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, 20, 0));
+            TestUtil.Call(pb, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x + 100, 90, 0));
+            TestUtil.Call(pb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x + 100, 90, 0));
             return F<GdiExe>(f, "gdi").curPage.imgList.Last();
         }
 
@@ -37,6 +37,42 @@ namespace Tomate.Tests
             Assert.Equal("100%", F<ComboBox>(f, "cbScale").Text);
             Assert.NotNull(PageData.Load(Info.AppFolder + "MSG.tpage"));
             Assert.True(Directory.Exists(Info.TempFolder));
+        }
+
+        [Fact]
+        public void SplashIsOnTheScreenWhenShowSplashReturns()
+        {
+            using var owner = new Form();
+            SplashForm.ShowSplash(owner);
+            var sf = Application.OpenForms.OfType<SplashForm>().Single();
+            using var shot = new Bitmap(sf.Width, sf.Height);
+            using (var g = Graphics.FromImage(shot)) g.CopyFromScreen(sf.Location, Point.Empty, sf.Size);
+            sf.Close();
+            Assert.Equal(Color.Tomato.ToArgb(), shot.GetPixel(sf.Width / 2, 5).ToArgb());
+        }
+
+        [Fact]
+        public void SplittersComeBackWhereTheyWereLeft()
+        {
+            int[] Distances(mainForm f) => new[] { "spMain", "spPict", "spProp", "spTools" }.Select(n => F<SplitContainer>(f, n).SplitterDistance).ToArray();
+            int[] left;
+            try
+            {
+                using (var f = Open())
+                {
+                    F<SplitContainer>(f, "spProp").SplitterDistance = 1000;
+                    F<SplitContainer>(f, "spMain").SplitterDistance = 600;
+                    left = Distances(f);
+                    F<FormSet>(f, "formSet").Save();
+                }
+                for (int run = 0; run < 2; run++)
+                {
+                    using var f = Open();
+                    Assert.Equal(left, Distances(f));
+                    F<FormSet>(f, "formSet").Save();
+                }
+            }
+            finally { File.Delete(Info.IniFile); }
         }
 
         [Fact]
@@ -71,6 +107,38 @@ namespace Tomate.Tests
         }
 
         [Fact]
+        public void RubberBandDrawnWhileTheTimerTicksSelectsAFilledAndAnEmptyBox_PaintShowsMixed()
+        {
+            using var f = Open();
+            var boxes = new[] { DrawBox(f), DrawBox(f, "button4", 200) };
+            TestUtil.Call(f, "Btn_Click", F<Button>(f, "button1"), EventArgs.Empty);
+            var pb = F<CanvasTabPage>(f, "tab").pb;
+            void Mouse(string ev, MouseButtons b, int x)
+            {
+                TestUtil.Set(f, "ms100", 1);   // a timer tick before each event
+                TestUtil.Call(pb, ev, new MouseEventArgs(b, 1, x, x / 3, 0));
+            }
+            Mouse("OnMouseMove", MouseButtons.None, 10);
+            Mouse("OnMouseDown", MouseButtons.Left, 10);
+            for (int x = 30; x <= 330; x += 20) Mouse("OnMouseMove", MouseButtons.Left, x);
+            Mouse("OnMouseUp", MouseButtons.Left, 330);
+            Assert.True(boxes[0].selected && boxes[1].selected);
+            Assert.Equal(CheckState.Indeterminate, F<CheckBox>(f, "chkPaint").CheckState);
+        }
+
+        [Fact]
+        public void PaintBoxClickFillsTheSelectedBoxAndASecondClearsIt()
+        {
+            using var f = Open();
+            var box = DrawBox(f);
+            var chk = F<CheckBox>(f, "chkPaint");
+            TestUtil.Call(chk, "OnClick", EventArgs.Empty);
+            Assert.True(chk.Checked && box.paint);
+            TestUtil.Call(chk, "OnClick", EventArgs.Empty);
+            Assert.False(chk.Checked || box.paint);
+        }
+
+        [Fact]
         public void DuplicateIdTypedInTheGridIsRefusedAndTheOldIdComesBack()
         {
             using var f = Open();
@@ -86,6 +154,26 @@ namespace Tomate.Tests
             Assert.Equal(Properties.Resources.AlreadyUse, g.Rows[0].ErrorText);
         }
 
+        static void TabMenu(mainForm f, string item) => TestUtil.Call(f, "ContextMenuStripTab_ItemClicked", F<ContextMenuStrip>(f, "cmsTab"),
+            new ToolStripItemClickedEventArgs(F<ToolStripItem>(f, item)));
+
+        // Runs act; answer works each window of that class name that act opens, as the user would.
+        static void Answering(string form, Action<Form> answer, Action act)
+        {
+            using var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == form).ToList())
+                    answer(m);
+            };
+            t.Start();
+            act();
+            t.Stop();
+        }
+
+        static void RemoveSelectedPage(mainForm f) =>
+            Answering("MessageBoxForm", m => m.DialogResult = DialogResult.OK, () => TabMenu(f, "RemoveTab"));
+
         [Fact]
         public void CopyAddAndRemovePageChangeTabsAndPages()
         {
@@ -93,31 +181,75 @@ namespace Tomate.Tests
             DrawBox(f);
             var tcp = F<TabControl>(f, "tcp");
             var pages = F<GdiExe>(f, "gdi").Pages.Page;
-            void Menu(string item) => TestUtil.Call(f, "ContextMenuStripTab_ItemClicked", F<ContextMenuStrip>(f, "cmsTab"),
-                new ToolStripItemClickedEventArgs(F<ToolStripItem>(f, item)));
 
-            Menu("CopyTab");
+            TabMenu(f, "CopyTab");
             Assert.Equal(2, tcp.TabCount);
             Assert.Equal(2, pages[1].imgList.Count);
             Assert.NotSame(pages[0].imgList[1], pages[1].imgList[1]);
-            Menu("AddTab");
+            TabMenu(f, "AddTab");
             Assert.Equal(3, tcp.TabCount);
             Assert.Single(pages[2].imgList);
 
-            // The removal asks first; the answer is OK.
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToList())
-                    m.DialogResult = DialogResult.OK;
-            };
-            t.Start();
             tcp.SelectedIndex = 1;
-            Menu("RemoveTab");
-            t.Stop();
+            RemoveSelectedPage(f);
             Assert.Equal(2, tcp.TabCount);
             Assert.Equal(2, pages.Count);
             Assert.Single(pages[1].imgList);
+        }
+
+        [Fact]
+        public void CustomPageLoadedAfterARemovalShowsItsOwnPageUnderItsTab()
+        {
+            using var f = Open();
+            var tcp = F<TabControl>(f, "tcp");
+            var gdi = F<GdiExe>(f, "gdi");
+            foreach (string h in new[] { "tenkeyLoadMenuItem_Click", "messageLoadMenuItem_Click", "selectLoadMenuItem_Click" })
+                TestUtil.Call(f, h, null, null);
+            tcp.SelectedIndex = 1;
+            RemoveSelectedPage(f);
+            TestUtil.Call(f, "tenkeyLoadMenuItem_Click", null, null);
+            Assert.Equal("_PAD_", gdi.curPage.Name);
+            for (int i = 0; i < tcp.TabCount; i++)
+            {
+                tcp.SelectedIndex = i;
+                Assert.Equal(tcp.TabPages[i].Text, gdi.curPage.Name);
+            }
+        }
+
+        [Fact]
+        public void PageAddedAfterARemovalAndARenameIsStoredUnderItsTabName()
+        {
+            using var f = Open();
+            var tcp = F<TabControl>(f, "tcp");
+            TabMenu(f, "AddTab");
+            TabMenu(f, "AddTab");
+            tcp.SelectedIndex = 1;
+            RemoveSelectedPage(f);
+            tcp.SelectedIndex = 1;
+            Answering("TabRename", m =>
+            {
+                TestUtil.Get<TextBox>(m, "textBox1").Text = "Page2";
+                TestUtil.Call(m, "btnOK_Click", null, EventArgs.Empty);
+            }, () => TabMenu(f, "RenameTab"));
+            TabMenu(f, "AddTab");
+            Assert.Equal(tcp.TabPages[2].Text, F<GdiExe>(f, "gdi").Pages.Page[2].Name);
+        }
+
+        [Fact]
+        public void TrialOffersNoUpgradeAndProductCodeStillAsksForACode()
+        {
+            using var f = Open();
+            var upgrade = F<ToolStripMenuItem>(f, "upgradeToolStripMenuItem");
+            Assert.False(upgrade.Enabled);
+            upgrade.PerformClick();
+            Assert.True(Info.Trial && !Info.Activate);
+            bool asks = false;
+            Answering("ProductCode", m =>
+            {
+                asks = !TestUtil.Get<TextBox>(m, "textBox4").ReadOnly;
+                m.Close();
+            }, () => F<ToolStripMenuItem>(f, "productToolStripMenuItem").PerformClick());
+            Assert.True(asks);
         }
     }
 }

@@ -10,6 +10,10 @@ namespace Tomate.Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        // Program.Main creates the settings folder before the main window; the tests do it before any test runs.
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void CreateAppFolder() => Directory.CreateDirectory(Info.AppFolder);
+
         public static object Call(object target, string method, params object[] args)
         {
             var t = target as Type ?? target.GetType();
@@ -30,4 +34,11 @@ namespace Tomate.Tests
             t.GetField(field, All).SetValue(target is Type ? null : target, value);
         }
     }
+}
+
+// net48 lacks the attribute; the compiler recognises it by name.
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
 }
