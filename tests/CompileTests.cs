@@ -105,24 +105,18 @@ namespace Tomate.Tests
             File.WriteAllText(Path.Combine(chosen, "keep.txt"), "");
             using var form = new mainForm();
             // The save dialog is cancelled, the folder dialog gets the folder, and each question is answered Yes.
-            using var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
+            void Dialogs(Form m)
             {
-                foreach (Form m in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (m.GetType().Name == "MessageBoxForm") m.DialogResult = DialogResult.Yes;
-                    if (m.GetType().Name != "DialogForm") continue;
-                    var fb = TestUtil.Get<CommonDialog>(m, "owner") as FolderBrowserDialog;
-                    if (fb != null) fb.SelectedPath = chosen;
-                    m.DialogResult = fb != null ? DialogResult.OK : DialogResult.Cancel;
-                }
-            };
-            t.Start();
+                var fb = TestUtil.Get<CommonDialog>(m, "owner") as FolderBrowserDialog;
+                if (fb != null) fb.SelectedPath = chosen;
+                m.DialogResult = fb != null ? DialogResult.OK : DialogResult.Cancel;
+            }
             try
             {
                 for (int i = 0; i < 2; i++)
                 {
-                    TestUtil.Call(form, "DownloadStripButton_Click", null, EventArgs.Empty);
+                    TestUtil.Answering("MessageBoxForm", m => m.DialogResult = DialogResult.Yes, () =>
+                        TestUtil.Answering("DialogForm", Dialogs, () => TestUtil.Call(form, "DownloadStripButton_Click", null, EventArgs.Empty)));
                     Assert.True(File.Exists(Path.Combine(chosen, "tomate", Info.ZipFile)));
                     Assert.True(File.Exists(Path.Combine(chosen, "tomate", "tomate.exe")));
                     Assert.True(File.Exists(Path.Combine(chosen, "keep.txt")));

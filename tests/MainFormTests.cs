@@ -26,7 +26,6 @@ namespace Tomate.Tests
         [Fact]
         public void StartOpensOnePageWithItsCanvasAndWritesTheDefaultPages()
         {
-            Directory.CreateDirectory(Info.AppFolder);
             File.Delete(Info.AppFolder + "MSG.tpage");
             using var f = new mainForm();
             var tcp = F<TabControl>(f, "tcp");
@@ -157,22 +156,8 @@ namespace Tomate.Tests
         static void TabMenu(mainForm f, string item) => TestUtil.Call(f, "ContextMenuStripTab_ItemClicked", F<ContextMenuStrip>(f, "cmsTab"),
             new ToolStripItemClickedEventArgs(F<ToolStripItem>(f, item)));
 
-        // Runs act; answer works each window of that class name that act opens, as the user would.
-        static void Answering(string form, Action<Form> answer, Action act)
-        {
-            using var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == form).ToList())
-                    answer(m);
-            };
-            t.Start();
-            act();
-            t.Stop();
-        }
-
         static void RemoveSelectedPage(mainForm f) =>
-            Answering("MessageBoxForm", m => m.DialogResult = DialogResult.OK, () => TabMenu(f, "RemoveTab"));
+            TestUtil.Answering("MessageBoxForm", m => m.DialogResult = DialogResult.OK, () => TabMenu(f, "RemoveTab"));
 
         [Fact]
         public void CopyAddAndRemovePageChangeTabsAndPages()
@@ -226,7 +211,7 @@ namespace Tomate.Tests
             tcp.SelectedIndex = 1;
             RemoveSelectedPage(f);
             tcp.SelectedIndex = 1;
-            Answering("TabRename", m =>
+            TestUtil.Answering("TabRename", m =>
             {
                 TestUtil.Get<TextBox>(m, "textBox1").Text = "Page2";
                 TestUtil.Call(m, "btnOK_Click", null, EventArgs.Empty);
@@ -244,7 +229,7 @@ namespace Tomate.Tests
             upgrade.PerformClick();
             Assert.True(Info.Trial && !Info.Activate);
             bool asks = false;
-            Answering("ProductCode", m =>
+            TestUtil.Answering("ProductCode", m =>
             {
                 asks = !TestUtil.Get<TextBox>(m, "textBox4").ReadOnly;
                 m.Close();

@@ -28,6 +28,20 @@ namespace Tomate.Tests
             return (T)f.GetValue(target is Type ? null : target);
         }
 
+        // Runs act; answer works each window of that class name that act opens, as the user would.
+        public static void Answering(string form, Action<Form> answer, Action act)
+        {
+            using var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == form).ToList())
+                    answer(m);
+            };
+            t.Start();
+            act();
+            t.Stop();
+        }
+
         public static void Set(object target, string field, object value)
         {
             var t = target as Type ?? target.GetType();
