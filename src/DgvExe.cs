@@ -46,6 +46,7 @@ namespace Tomate
         /// <summary>Shows the list and selects the rows of its selected items.</summary>
         public void Flush(List<ImgData> list)
         {
+            dgv.CancelEdit();
             dgv.Rows.Clear();
             this.list = list;
             dgv.Rows.AddRange(Enumerable.Reverse(list).Select(Row).ToArray());

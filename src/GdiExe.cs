@@ -71,7 +71,7 @@ namespace Tomate
         /// </summary>
         private int[] blktm = new int[Info.MAX_ITEM];
         private bool[] blink = new bool[Info.MAX_ITEM];
-        private int ms33 = 0, curScale = 1;
+        private int ms33 = 0, curScale = 3;
 
 
         /// <summary>

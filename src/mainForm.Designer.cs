@@ -709,7 +709,7 @@ namespace Tomate
             chkLine.Name = "chkLine";
             chkLine.Text = "線";
             chkLine.Click += ChkDraw_Click;
-            chkLine.CheckedChanged += ChkLine_CheckedChanged;
+            chkLine.CheckStateChanged += ChkLine_CheckedChanged;
             // 
             // chkPaint
             // 
@@ -718,7 +718,7 @@ namespace Tomate
             chkPaint.Name = "chkPaint";
             chkPaint.Text = "塗り";
             chkPaint.Click += ChkDraw_Click;
-            chkPaint.CheckedChanged += ChkPaint_CheckedChanged;
+            chkPaint.CheckStateChanged += ChkPaint_CheckedChanged;
             // 
             // btnLeft
             // 

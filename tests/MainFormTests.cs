@@ -88,6 +88,17 @@ namespace Tomate.Tests
         }
 
         [Fact]
+        public void ExportAfterFileNewLeavesTheCanvasAt100Percent()
+        {
+            using var f = Open();
+            TestUtil.Call(f, "newToolStripMenuItem_Click", null, null);
+            TestUtil.Answering("MessageBoxForm", m => m.DialogResult = DialogResult.OK,
+                () => TestUtil.Call(f, "saveItemToolStripMenuItem_Click", null, EventArgs.Empty));
+            Assert.Equal("100%", F<ComboBox>(f, "cbScale").Text);
+            Assert.Equal(100, DrawBox(f).W);
+        }
+
+        [Fact]
         public void ArrowKeysMoveAndShiftArrowsResizeTheSelection_UndoPutsItBack()
         {
             using var f = Open();
@@ -138,6 +149,22 @@ namespace Tomate.Tests
         }
 
         [Fact]
+        public void PaintAndLineClickedOnAMixedSelectionSetEveryItem()
+        {
+            using var f = Open();
+            var boxes = new[] { DrawBox(f), DrawBox(f, "button4", 200) };
+            boxes[0].drawline = false;
+            F<GdiExe>(f, "gdi").Select(new Point(20, 50), true);
+            var (paint, line) = (F<CheckBox>(f, "chkPaint"), F<CheckBox>(f, "chkLine"));
+            foreach (var chk in new[] { paint, line })
+            {
+                Assert.Equal(CheckState.Indeterminate, chk.CheckState);
+                TestUtil.Call(chk, "OnClick", EventArgs.Empty);
+            }
+            Assert.All(boxes, b => Assert.Equal((paint.Checked, line.Checked), (b.paint, b.drawline)));
+        }
+
+        [Fact]
         public void DuplicateIdTypedInTheGridIsRefusedAndTheOldIdComesBack()
         {
             using var f = Open();
@@ -151,6 +178,27 @@ namespace Tomate.Tests
             Assert.Equal(id, box.ID);
             Assert.Equal(id, g[1, 0].Value);
             Assert.Equal(Properties.Resources.AlreadyUse, g.Rows[0].ErrorText);
+        }
+
+        [Fact]
+        public void RefusedGridValueLeftInACellIsGivenUpByACanvasClick_TheNextEditIsTaken()
+        {
+            using var f = Open();
+            var box = DrawBox(f);
+            var g = F<DataGridView>(f, "dataGridView1");
+            g.CurrentCell = g[2, 0];
+            g.BeginEdit(true);
+            g.EditingControl.Text = "abc";
+            TestUtil.Call(g, "ProcessEnterKey", Keys.Enter);
+            var pb = F<CanvasTabPage>(f, "tab").pb;
+            TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0));
+            TestUtil.Call(pb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0));
+            g.CurrentCell = g[2, 0];
+            g.BeginEdit(true);
+            g.EditingControl.Text = "42";
+            TestUtil.Call(g, "ProcessEnterKey", Keys.Enter);
+            Assert.Equal(42, box.X);
+            Assert.Equal(42, g[2, 0].Value);
         }
 
         static void TabMenu(mainForm f, string item) => TestUtil.Call(f, "ContextMenuStripTab_ItemClicked", F<ContextMenuStrip>(f, "cmsTab"),
