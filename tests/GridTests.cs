@@ -40,6 +40,20 @@ namespace Tomate.Tests
         }
 
         [Fact]
+        public void RefusedValueLeftInACellIsGivenUpByACanvasClick_TheNextEditIsTaken()
+        {
+            var (f, g, _, abc) = Open();
+            Edit(g, 2, 0, "abc");
+            var pb = TestUtil.Get<CanvasTabPage>(f, "tab").pb;
+            TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0));
+            TestUtil.Call(pb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0));
+            Edit(g, 2, 0, "42");
+            Assert.Equal(42, abc[2].X);
+            Assert.Equal(42, g[2, 0].Value);
+            f.Dispose();
+        }
+
+        [Fact]
         public void CtrlV_WritesClipboardIntoSelectedCells_DeleteClearsThem()
         {
             var (f, g, list, abc) = Open();

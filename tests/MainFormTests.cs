@@ -180,27 +180,6 @@ namespace Tomate.Tests
             Assert.Equal(Properties.Resources.AlreadyUse, g.Rows[0].ErrorText);
         }
 
-        [Fact]
-        public void RefusedGridValueLeftInACellIsGivenUpByACanvasClick_TheNextEditIsTaken()
-        {
-            using var f = Open();
-            var box = DrawBox(f);
-            var g = F<DataGridView>(f, "dataGridView1");
-            g.CurrentCell = g[2, 0];
-            g.BeginEdit(true);
-            g.EditingControl.Text = "abc";
-            TestUtil.Call(g, "ProcessEnterKey", Keys.Enter);
-            var pb = F<CanvasTabPage>(f, "tab").pb;
-            TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0));
-            TestUtil.Call(pb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0));
-            g.CurrentCell = g[2, 0];
-            g.BeginEdit(true);
-            g.EditingControl.Text = "42";
-            TestUtil.Call(g, "ProcessEnterKey", Keys.Enter);
-            Assert.Equal(42, box.X);
-            Assert.Equal(42, g[2, 0].Value);
-        }
-
         static void TabMenu(mainForm f, string item) => TestUtil.Call(f, "ContextMenuStripTab_ItemClicked", F<ContextMenuStrip>(f, "cmsTab"),
             new ToolStripItemClickedEventArgs(F<ToolStripItem>(f, item)));
 
