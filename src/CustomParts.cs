@@ -73,6 +73,7 @@ namespace Tomate
                         continue;
                     script = x.Script.ToUpper();
                 }
+                else script = x.Script?.ToUpper() ?? "";
 
                 var (sx, sy, sw, sh) = CompileImage.CalcRotate(x.X, x.Y, x.W, x.H);
 
@@ -182,7 +183,7 @@ namespace Tomate
 
                 if (x.type != ImgData.ItemType.INI)
                 {
-                    switch (x.Script.ToUpper())
+                    switch (x.Script?.ToUpper())
                     {
                         // BG scripts join the background. MSG items get no image of their own.
                         // Anything else is treated as a numbered selector item.
@@ -270,7 +271,7 @@ namespace Tomate
 
                 if (x.type != ImgData.ItemType.INI)
                 {
-                    switch (x.Script.ToUpper())
+                    switch (x.Script?.ToUpper())
                     {
                         case "BTNL":
                             btnl.Add(x.ID);
@@ -281,10 +282,11 @@ namespace Tomate
                         case "BTNR":
                             btnr.Add(x.ID);
                             break;
-                        // Any script other than the three button names is drawn into the dialog
-                        // background.
+                        // Any other script is drawn into the dialog background; an item without
+                        // one is already there.
                         default:
-                            bg.Add(x.ID);
+                            if (!string.IsNullOrEmpty(x.Script))
+                                bg.Add(x.ID);
                             break;
                     }
                 }

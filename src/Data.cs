@@ -134,8 +134,10 @@ namespace Tomate
         public Bitmap ToBitmap()
         {
             using (var ms = new MemoryStream(ImageData))
+            using (var loaded = new Bitmap(ms))
             {
-                return new Bitmap(ms);
+                // A copy, because a bitmap read from a stream needs that stream for its whole life.
+                return new Bitmap(loaded);
             }
         }
     }
@@ -182,7 +184,7 @@ namespace Tomate
             // relies on when it calls ToFont without a check.
             if(id.font != null) d.font2 = FontData.FromFont(id.font);
             else d.font2 = FontData.FromFont(Info.DefaultFont);
-            if(id.bitmap != null) d.bitmap2 = BitmapData.FromBitmap(new Bitmap(id.bitmap));
+            if(id.bitmap != null) using(var copy = new Bitmap(id.bitmap)) d.bitmap2 = BitmapData.FromBitmap(copy);
             return d;
         }
         public static ImgData ToImgData1(ImgData id){

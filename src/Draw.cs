@@ -86,6 +86,7 @@ namespace Tomate
                     break;
 
                 case ImgData.ItemType.BTN:
+                    pen.Dispose();
                     pen = new Pen(Color.Gray, 2);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                     g.DrawRectangle(pen, rect);
@@ -101,6 +102,8 @@ namespace Tomate
             }
 
             ScriptExe.isColorChange = false;
+            pen.Dispose();
+            brush.Dispose();
         }
 
         static void drawString(Graphics g, ImgData id, Rectangle rect)
@@ -111,7 +114,7 @@ namespace Tomate
             }
 
             float fs = id.font.Size / 1.5f * Zoom;
-            Font font = new Font(id.font.FontFamily, fs, id.font.Style);
+            using Font font = new Font(id.font.FontFamily, fs, id.font.Style);
 
             SolidBrush brush;
             if (ScriptExe.isColorChange)
@@ -123,7 +126,7 @@ namespace Tomate
                 brush = new SolidBrush(id.Fcolor);
             }
             
-            StringFormat format = new StringFormat();
+            using StringFormat format = new StringFormat();
             SizeF size = g.MeasureString(id.text, font, rect.Width, format);
 
             int wy = (int)(fs / 4);
@@ -162,8 +165,8 @@ namespace Tomate
 
             if (ScriptExe.isColorChange)
             {
-                SolidBrush bb = new SolidBrush(ScriptExe.Bcolor);
-                Pen pp = new Pen(ScriptExe.Bcolor, 3);
+                using SolidBrush bb = new SolidBrush(ScriptExe.Bcolor);
+                using Pen pp = new Pen(ScriptExe.Bcolor, 3);
                 g.DrawRectangle(pp, rect);
                 g.FillRectangle(bb, rect);
                 
@@ -172,6 +175,7 @@ namespace Tomate
             Rectangle r = new Rectangle(x, y, rect.Width, rect.Height);
 
             g.DrawString(id.text, font, brush, r);
+            brush.Dispose();
         }
 
         static void modifyLine(ref Point st, ref Point ed)

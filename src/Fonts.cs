@@ -57,8 +57,8 @@ namespace Tomate
             // Fonts at or above this position come from added folders, not from the system or user
             // folder.
             RegisterdIndex = FontList.Count;
-            idx = 2;
-            // Starts at 2, so the first two saved paths are never scanned here.
+            idx = 0;
+            // FilePath holds only the folders the user added, so every one is scanned.
             for (; idx < FilePath.Count; idx++)
             {
                 AddItem(FilePath[idx], false);
@@ -107,7 +107,8 @@ namespace Tomate
             foreach (string fnt in Directory.GetFiles(path, "*.tt*", SearchOption.AllDirectories))
             {
                 PrivateFontCollection pfc = new PrivateFontCollection();
-                pfc.AddFontFile(fnt);
+                // A file that cannot be read as a font is passed over.
+                try { pfc.AddFontFile(fnt); } catch { pfc.Dispose(); continue; }
                 if (pfc.Families.Length != 0)
                 {
                     FontList.Add(new(idx++, pfc.Families[0].Name, fnt));
@@ -126,18 +127,18 @@ namespace Tomate
             int idx = FontList.Count;
             PrivateFontCollection pfc = new PrivateFontCollection();
 
-            // The pin holds only for the AddMemoryFont call; the bytes are then also written to a
-            // file in AppFolder named after the family.
+            // The pin holds while the collection uses the bytes; they are also written to a file
+            // in AppFolder named after the family.
             fixed (byte* p = fontBuf)
             {
                 pfc.AddMemoryFont((nint)p, fontBuf.Length);
+
+                string path = Info.AppFolder + pfc.Families[0].Name + ".ttf";
+                File.WriteAllBytes(path, fontBuf);
+
+                FontList.Add(new FontItem(idx++, pfc.Families[0].Name, path));
+                pfc.Dispose();
             }
-
-            string path = Info.AppFolder + pfc.Families[0].Name + ".ttf";
-            File.WriteAllBytes(path, fontBuf);
-
-            FontList.Add(new FontItem(idx++, pfc.Families[0].Name, path));
-            pfc.Dispose();
         }
         /// <summary>
         /// History holds FontList positions, not names. A repeated index keeps its old place, and

@@ -154,6 +154,7 @@ namespace Tomate
             pbPage.MouseUp -= new MouseEventHandler(Pb_MouseUp);
             pbPage.MouseLeave -= new EventHandler(Pb_MouseLeave);
             pbPage.MouseWheel -= new MouseEventHandler(Pb_MouseWheel);
+            timer.Dispose();
         }
 
         /// <summary>
@@ -324,7 +325,8 @@ namespace Tomate
             ClearSelect();
             foreach (ImgData id in list)
             {
-                selidx = id.index = curPage.GetUniqueIndex();
+                id.index = curPage.GetUniqueIndex();
+                selidx = curPage.imgList.Count; // the place the pasted copy takes
                 // Lines keep their length and direction because the end point moves by the same
                 // offset as the start. Start (10,10), end (50,30) pasted at (100,100) gives end
                 // (140,120).
@@ -846,8 +848,9 @@ namespace Tomate
 
         /// <summary>
         /// Grows or shrinks each selected item about its centre: w = 5 moves X left by 5 and adds
-        /// 10 to the width. If the width drops to zero or below, X is restored and the width set to
-        /// |w|, so width 6 with w = -5 ends at width 5.
+        /// 10 to the width; a line, whose size holds its end point, moves that end right by 5. If
+        /// the width drops to zero or below, X is restored and the width set to |w|, so width 6
+        /// with w = -5 ends at width 5.
         /// </summary>
         public void ScaleSelectObject(int w, int h)
         {
@@ -860,7 +863,7 @@ namespace Tomate
                     if (w != 0)
                     {
                         id.locate.X -= w;
-                        id.size.Width += w * 2;
+                        id.size.Width += id.type == ImgData.ItemType.LIN ? w : w * 2;
                         if (id.size.Width <= 0)
                         {
                             id.locate.X += w;
@@ -870,7 +873,7 @@ namespace Tomate
                     if (h != 0)
                     {
                         id.locate.Y -= h;
-                        id.size.Height += h * 2;
+                        id.size.Height += id.type == ImgData.ItemType.LIN ? h : h * 2;
                         if (id.size.Height <= 0)
                         {
                             id.locate.Y += h;
@@ -1270,9 +1273,12 @@ namespace Tomate
 
                                 pfc.AddFontFile( Fonts.FontList[id.findex].path); 
 
+                                // The collection is kept, because the font made from it needs it. The
+                                // text box takes the family by name, as Mono cannot show a private one.
                                 Font fnt = new Font(pfc.Families[0], ConvFontSize(id.font.Size), id.font.Style);
+                                curFont = fnt;
+                                tb.Font = new Font(fnt.Name, 12, id.font.Style);
                                 tb.Text = id.text;
-                                pfc.Dispose();
                             }
 
                             // The caption uses the same name, FontSep, size form that WriteText
@@ -1525,7 +1531,10 @@ namespace Tomate
             }
             else
             {
-                sz = new Size(ept2.X - spt.X, ept2.Y - spt.Y);
+                // Dragged up or to the left, the item starts at the nearer corner, as the preview
+                // draws it.
+                sz = new Size(Math.Abs(ept2.X - spt.X), Math.Abs(ept2.Y - spt.Y));
+                spt = new Point(Math.Min(spt.X, ept2.X), Math.Min(spt.Y, ept2.Y));
 
                 // Ctrl or Shift makes the box square, or the ellipse a circle, using the height.
                 if (ctrlkey || shiftkey)
@@ -1692,13 +1701,13 @@ namespace Tomate
             bool fg = false;
 
             float lw = id.linewidth * zoom;
-            Pen pen = new Pen(id.Lcolor, lw);
+            using Pen pen = new Pen(id.Lcolor, lw);
             pen.DashStyle = id.lineStyle;
 
             ScriptExe.Lcolor = id.Lcolor; 
             ScriptExe.Bcolor = id.Pcolor;
             ScriptExe.Fcolor = id.Fcolor;
-            SolidBrush pbrush = new SolidBrush(id.Pcolor);
+            using SolidBrush pbrush = new SolidBrush(id.Pcolor);
 
             string text = ScriptExe.execScript(id.Script, id);
 
@@ -1753,7 +1762,7 @@ namespace Tomate
                         rw = (int)(rect.Width * (val / max));
                         pr = new Rectangle(rect.Location, new Size(rw, rect.Height));
                     }
-                    Brush bgwhite = new SolidBrush(Color.White);
+                    using Brush bgwhite = new SolidBrush(Color.White);
                     g.FillRectangle(bgwhite, rect);
                     g.FillRectangle(pbrush, pr);
                     if (id.drawline)
@@ -1776,8 +1785,7 @@ namespace Tomate
                         if (int.TryParse(ScriptExe.getValue(script), out idx))
                         {
                             using var stream = new MemoryStream(Pages.cdImage[idx-1].data);
-                            Image img = Image.FromStream(stream);
-                            img = Subs.CorrectOrientation(img);
+                            using Image img = Subs.CorrectOrientation(Image.FromStream(stream));
                             stream.Close();
                             Rectangle pr = Subs.convertAspect(new Rectangle(0, 0, img.Width, img.Height), rect);
                             g.DrawImage(img, pr);
@@ -1911,7 +1919,7 @@ namespace Tomate
             float fsz = ConvFontSize(id.font.Size * zoom);
             int fmargin = (int)fsz / 4;
             int fh = (int)fsz / 2;
-            Font fnt = new Font(id.font.FontFamily, fsz, id.font.Style);
+            using Font fnt = new Font(id.font.FontFamily, fsz, id.font.Style);
 
             SolidBrush fbr;
 
@@ -1920,7 +1928,7 @@ namespace Tomate
             else
                 fbr = new SolidBrush(id.Fcolor);
 
-            StringFormat sf = new StringFormat();
+            using StringFormat sf = new StringFormat();
             SizeF asz = g.MeasureString(id.text, fnt, rect.Width, sf);
             int bf = rect.Height - (int)asz.Height;
             int sx, sy;
@@ -1974,11 +1982,11 @@ namespace Tomate
                 }
                 if (id.Script.Contains("dsp{") && ScriptExe.isColorChange)
                 {
-                    SolidBrush fcol = new SolidBrush(ScriptExe.Bcolor);
+                    using SolidBrush fcol = new SolidBrush(ScriptExe.Bcolor);
                     g.FillRectangle(fcol, rect);
                     if (id.drawline)
                     {
-                        Pen pen = new Pen(ScriptExe.Lcolor, id.linewidth * zoom);
+                        using Pen pen = new Pen(ScriptExe.Lcolor, id.linewidth * zoom);
                         g.DrawRectangle(pen, rect);
                     }
                 }
@@ -1987,6 +1995,7 @@ namespace Tomate
 
                 sy += (int)asz.Height;
             }
+            fbr.Dispose();
         }
 
         /// <summary>

@@ -384,33 +384,44 @@ namespace Tomate
                             }
                         }
                     }
-                    catch { }
+                    catch (Exception err)
+                    {
+                        // A folder that could not be removed is not built into.
+                        MessageBox.Show(err.Message, Info.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                     Directory.CreateDirectory(root_path);
                     // Output is compiled at 100% scale, and the user's scale is restored
-                    // afterwards, even when Compile returns -1.
+                    // afterwards, even when Compile returns -1 or a copy fails.
                     last_scale = gdi.SetScale(scale100);
-                    if (CompileImage.Compile(Info.TempFolder, gdi, "", true) != -1)
+                    try
                     {
-                        File.Copy(
-                            Info.TempFolder + Info.ZipFile,
-                            root_path + Info.ZipFile
-                        );
-                        File.Copy(
-                            Info.TempFolder + Info.ExecuteFile,
-                            root_path + gdi.Pages.Name + ".exe"
-                        );
-                        string msg = (Info.Language == 0)
-                            ? "Creating execution folder successfully."
-                            : "実行フォルダ作成しました。";
-                        msg += "\n\n" + root_path;
-                        MessageBox.Show(
-							msg,
-							Info.AppName,
-							MessageBoxButtons.OK,
-							MessageBoxIcon.Information
-						);
+                        if (CompileImage.Compile(Info.TempFolder, gdi, "", true) != -1)
+                        {
+                            File.Copy(
+                                Info.TempFolder + Info.ZipFile,
+                                root_path + Info.ZipFile
+                            );
+                            File.Copy(
+                                Info.TempFolder + Info.ExecuteFile,
+                                root_path + gdi.Pages.Name + ".exe"
+                            );
+                            string msg = (Info.Language == 0)
+                                ? "Creating execution folder successfully."
+                                : "実行フォルダ作成しました。";
+                            msg += "\n\n" + root_path;
+                            MessageBox.Show(
+								msg,
+								Info.AppName,
+								MessageBoxButtons.OK,
+								MessageBoxIcon.Information
+							);
+                        }
                     }
-                    gdi.SetScale(last_scale);
+                    finally
+                    {
+                        gdi.SetScale(last_scale);
+                    }
                 }
             }
             catch (Exception err)

@@ -330,7 +330,7 @@ namespace Tomate
 						{
 							// An index outside the listed branches falls back to the first branch.
 							int n = (int)execFormula(words[0]);
-							if (n < words.Length - 2)
+							if (n >= 0 && n < words.Length - 1)
 							{
 								rt = execScript(words[n + 1], id);
 							}
@@ -356,7 +356,7 @@ namespace Tomate
 			var vals = new string[10];
 			Match m =
 				Regex.Match(s,
-					@"([^!<>=\+\-\*/]+)([!<=>\+\-\*/]+)([\S*\s*]+)");
+					@"([^!<>=\+\-\*/%]+)([!<=>\+\-\*/%]+)([\S*\s*]+)");
 			if (!m.Success)
 			{
 				return 0;

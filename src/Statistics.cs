@@ -118,11 +118,11 @@ namespace Tomate
                 RMS += Math.Pow(dt, 2);
             }
             nItems = nitems;
+            // Taken before Avg and RMS are rounded. For samples 1 and 2: mean 1.5, mean of squares
+            // 2.5, Var 0.25, Sigma 0.5.
+            Var = RMS / nSample - Math.Pow(Avg / nSample, 2);
             Avg = Math.Round(Avg / nSample, round);
             RMS = Math.Round(RMS / nSample, round); // mean of squares
-            // Both terms are already rounded. For samples 2 and 4: Avg 3, mean of squares 10, Var
-            // 1, Sigma 1.
-            Var = RMS - Math.Pow(Avg, 2);
             Sigma = Math.Sqrt(Var);
 
             stItem = new StData[nItems];
@@ -157,7 +157,7 @@ namespace Tomate
         public double calcModeAverage(int n)
         {
             if (n > nItems)
-                return stItem[0].data;
+                return Mode;
             IComparer myComparer = new countComparer();
             Array.Sort(stItem, myComparer);
             int sumCount = 0;
@@ -177,7 +177,7 @@ namespace Tomate
         public double calcModeAverage2(int n)
         {
             if (n > nItems)
-                return stItem[0].data;
+                return Mode;
             IComparer myComparer = new countComparer();
             Array.Sort(stItem, myComparer);
             double sumData = 0;
@@ -190,7 +190,8 @@ namespace Tomate
 
         /// <summary>
         /// Regroups the samples without computing the other statistics. Avg is set to 0 and it
-        /// returns the count-weighted average of the two most frequent values.
+        /// returns the count-weighted average of the two most frequent values, or of the one value
+        /// when all samples share it.
         /// </summary>
         public double calcStDlt()
         {
@@ -230,7 +231,7 @@ namespace Tomate
                 IComparer myComparer = new countComparer();
                 Array.Sort(stItem, myComparer);
 
-                int nTop = 2;
+                int nTop = Math.Min(2, nItems);
                 int sumCount = 0;
                 double sumData = 0;
                 for (i = 0; i < nTop; i++)
@@ -243,8 +244,6 @@ namespace Tomate
             }
             catch
             {
-                // Also reached when there are fewer than two distinct values, because stItem[1]
-                // does not exist.
                 return 0;
             }
         }

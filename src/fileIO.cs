@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
@@ -16,7 +17,7 @@ namespace Tomate
                 using (FileStream objFileStrm = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     objFileStrm.Position = 0;
-                    var objBinStrmFormatter = new BinaryFormatter();
+                    var objBinStrmFormatter = new BinaryFormatter { Binder = new SettingsTypes() };
                     return objBinStrmFormatter.Deserialize(objFileStrm);
                 }
             }
@@ -55,7 +56,7 @@ namespace Tomate
             {
                 try
                 {
-                    StreamReader objFileStrm = new StreamReader(filename, System.Text.Encoding.GetEncoding("utf-8"));
+                    using StreamReader objFileStrm = new StreamReader(filename, System.Text.Encoding.GetEncoding("utf-8"));
 
                     while (objFileStrm.Peek() != -1)
                     {
@@ -77,7 +78,7 @@ namespace Tomate
         {
             try
             {
-                StreamWriter outfile = new StreamWriter(filename, false, System.Text.Encoding.GetEncoding("utf-8"));
+                using StreamWriter outfile = new StreamWriter(filename, false, System.Text.Encoding.GetEncoding("utf-8"));
                 foreach (string line in list)
                 {
                     outfile.WriteLine(line);
@@ -118,13 +119,9 @@ namespace Tomate
             {
                 string[] dir = dest.Split('\\');
                 string wk = "";
-                foreach (string p in dir)
+                for (int i = 0; i < dir.Length - 1; i++)
                 {
-                    if (p == dir.Last())
-                    {
-                        break;
-                    }
-                    wk += p + "\\";
+                    wk += dir[i] + "\\";
                     if (!Directory.Exists(wk)) { Directory.CreateDirectory(wk); }
                 }
 
@@ -171,7 +168,7 @@ namespace Tomate
                     list.Insert(0, file);
                 }
 
-                if (list.Count > max)
+                while (list.Count > max)
                 {
                     list.RemoveAt(list.Count - 1);
                 }
@@ -189,6 +186,19 @@ namespace Tomate
             }
 
             return list;
+        }
+
+        /// <summary>
+        /// The binary files hold the older settings layout only, so no other type is made from them.
+        /// </summary>
+        class SettingsTypes : SerializationBinder
+        {
+            static readonly Type[] types = { typeof(FormData), typeof(Point), typeof(Size) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                return types.FirstOrDefault(t => t.FullName == typeName) ?? throw new SerializationException(typeName);
+            }
         }
     }
 }

@@ -102,10 +102,12 @@ namespace Tomate {
                 rect = new Rectangle(0, 0, Info.MonitorSize.Width, Info.MonitorSize.Height);
                 brush = new System.Drawing.SolidBrush(pd.Bcolor);
                 g.FillRectangle(brush, rect);
+                brush.Dispose();
                 foreach(ImgData data in pd.imgList) {
                     brush = new System.Drawing.SolidBrush(Color.Transparent);
                     rect = new Rectangle(data.X, data.Y, data.W, data.H);
                     g.FillRectangle(brush, rect);
+                    brush.Dispose();
                     gdi.execDraw(g, data, rect);
                 }
                 switch(rotate) {
@@ -114,16 +116,17 @@ namespace Tomate {
                     case 3: bmp.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); break;
                 }
             }
-            // The switch is an exact, case-sensitive match, so ".JPG" or an unlisted extension is
+            // The extension is matched in any case, so ".JPG" is JPEG too; an unlisted extension is
             // written as PNG under the given name.
             string ext = System.IO.Path.GetExtension(filename);
             System.Drawing.Imaging.ImageFormat type;
-            switch(ext) {
+            switch(ext.ToLowerInvariant()) {
                 case ".jpg": type = System.Drawing.Imaging.ImageFormat.Jpeg; break;
                 case ".bmp": type = System.Drawing.Imaging.ImageFormat.Bmp; break;
                 case ".png": default: type = System.Drawing.Imaging.ImageFormat.Png; break;
             }
             bmp.Save(filename, type);
+            bmp.Dispose();
         }
 
         /// <summary>
@@ -143,10 +146,10 @@ namespace Tomate {
             foreach(var id in ids) foreach(ImgData data in pd.imgList) {
                 if(id==data.ID) {
                     int n = (int)((float)data.linewidth / 2.0f + 0.5f);
-                    if(minx > data.X) minx = data.X-n; 
-                    if(miny > data.Y) miny = data.Y-n; 
-                    if(maxx < data.X+data.W) maxx = data.W+data.X+n; 
-                    if(maxy < data.Y+data.H) maxy = data.H+data.Y+n; 
+                    if(minx > data.X-n) minx = data.X-n; 
+                    if(miny > data.Y-n) miny = data.Y-n; 
+                    if(maxx < data.X+data.W+n) maxx = data.W+data.X+n; 
+                    if(maxy < data.Y+data.H+n) maxy = data.H+data.Y+n; 
                 }
             }
             width = maxx-minx; height = maxy-miny;
@@ -160,13 +163,13 @@ namespace Tomate {
                     if(id==data.ID) {
                         rect = new Rectangle(data.X-minx, data.Y-miny, data.W, data.H);
                         gdi.execDraw(g, data, rect);
-                        switch(rotate) {
-                            case 1: bmp.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); break;
-                            case 2: bmp.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone); break;
-                            case 3: bmp.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); break;
-                        }
                     }
                 }
+            }
+            switch(rotate) {
+                case 1: bmp.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); break;
+                case 2: bmp.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone); break;
+                case 3: bmp.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); break;
             }
 
             string ext = System.IO.Path.GetExtension(filename);
@@ -264,6 +267,7 @@ namespace Tomate {
                 using(System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp)) {
                     rect = new Rectangle(0, 0, width, height);
                     g.FillRectangle(brush, rect);
+                    brush.Dispose();
                     foreach(ImgData data in gdi.curPage.imgList) {
                         if(data.selected) {
                             if(data.type == ImgData.ItemType.LIN) {
@@ -293,7 +297,7 @@ namespace Tomate {
                     if(dlg.ShowDialog(this) == DialogResult.OK) {
                         string ext = System.IO.Path.GetExtension(dlg.FileName);
                         System.Drawing.Imaging.ImageFormat type;
-                        switch(ext) {
+                        switch(ext.ToLowerInvariant()) {
                             case ".jpg": type = System.Drawing.Imaging.ImageFormat.Jpeg; break;
                             case ".bmp": type = System.Drawing.Imaging.ImageFormat.Bmp; break;
                             case ".png": default: type = System.Drawing.Imaging.ImageFormat.Png; break;
@@ -307,6 +311,7 @@ namespace Tomate {
                                "画像を選択してください。",
                             }[Info.Language], Info.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            bmp?.Dispose();
 
             gdi.SetScale(last_scale);
         }
@@ -408,8 +413,8 @@ namespace Tomate {
         }
 
         /// <summary>
-        /// Runs on the worker thread. Compile returning -1 is the only failure signal; comp_err
-        /// carries it to the completed handler, which runs on the UI thread.
+        /// Runs on the worker thread. comp_err carries Compile's -1 to the completed handler, which
+        /// runs on the UI thread; an exception reaches it as e.Error.
         /// </summary>
         void BackgroundWorker2_DoWork(object sender, DoWorkEventArgs e) {
             comp_err = false;
@@ -421,8 +426,8 @@ namespace Tomate {
                 // current directory as its working directory, so the executable starts inside
                 // TempFolder.
                 System.IO.Directory.SetCurrentDirectory(Info.TempFolder);
-                System.Diagnostics.Process.Start(Info.TempFolder+Info.ExecuteFile);
-                System.IO.Directory.SetCurrentDirectory(current);
+                try { System.Diagnostics.Process.Start(Info.TempFolder+Info.ExecuteFile); }
+                finally { System.IO.Directory.SetCurrentDirectory(current); }
             }
             else comp_err = true;
         }
@@ -435,7 +440,7 @@ namespace Tomate {
         /// </summary>
         void BackgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             wf.Close();
-            if(!comp_err) { // コンパイル成功
+            if(!comp_err && e.Error == null) { // コンパイル成功
                 if(runform == null || !runform.isOpened) {
                     runform = new RunForm(gdi);
                     runform.TopMost = true;
@@ -443,7 +448,7 @@ namespace Tomate {
                 }
             }
             else {
-                var ef = new ErrForm(CompileImage.ErrorText);
+                var ef = new ErrForm(e.Error?.Message ?? CompileImage.ErrorText);
                 ef.TopMost = true;
                 ef.Show();
             }

@@ -42,7 +42,7 @@ namespace Tomate {
         l = str.Length;
       } else {
         tbScript.Text = tbScript.Text.Insert(pos_s, s.Trim());
-        l = s.Length;
+        l = s.Trim().Length;
       }
 
       // Resetting to index 0 raises this handler again, and the index 0 check above ends that call
@@ -144,16 +144,16 @@ namespace Tomate {
     }
 
     private void AddText(string str) {
-      // This is a substring test, so a name already contained in a longer one is not appended
-      // again.
-      if (rtbVariable.Text.IndexOf(str) < 0) {
+      // A name counts as there only as a whole "name:" line, not inside a longer name.
+      if (("\n" + rtbVariable.Text).IndexOf("\n" + str + ":") < 0) {
         rtbVariable.Text += str + ":\n";
       }
 
     }
 
     private void RemoveText(string str) {
-      int i = rtbVariable.Text.IndexOf(str);
+      // The whole "name:" line is looked for, so a longer name that contains str is left alone.
+      int i = ("\n" + rtbVariable.Text).IndexOf("\n" + str + ":");
       if (i >= 0) {
         // Removes from the match through the following newline. For "x:\ny:\n", removing "x"
         // deletes the first three characters. Without a later newline, it removes to the end of
@@ -222,6 +222,9 @@ namespace Tomate {
       }
     }
 
+    // The panning cursor, made once and kept for every later move.
+    Cursor handCursor;
+
     private void PictureBox_MouseMove(object sender, MouseEventArgs e) {
       // Work runs only while ms100 is positive, and clearing it here makes the scroll run at most
       // once each time ms100 is set.
@@ -237,7 +240,7 @@ namespace Tomate {
 
           try {
             // A cursor that fails to load is ignored, so panning still works.
-            Cursor.Current = new Cursor(new MemoryStream(Properties.Resources.hand_cursor));
+            Cursor.Current = handCursor ??= new Cursor(new MemoryStream(Properties.Resources.hand_cursor));
           } catch { }
           gdi.curPoint = e.Location;
         }
@@ -312,7 +315,7 @@ namespace Tomate {
           // Every web drop downloads to this same path, overwriting the previous download.
           file = Info.AppFolder + "tmpimg";
           //Download File
-          System.Net.WebClient local_data = new();
+          using System.Net.WebClient local_data = new();
           local_data.DownloadFile(dragfile, file);
           tcp.Select();
         }
@@ -403,18 +406,20 @@ namespace Tomate {
           gdi.MoveBottom();
           break;
 
-        case "cmsRound":
-          inputForm inputf = new inputForm(Info.Language == 0 ? "Enter the radius." : "半径を入力", inputForm.InputType.NUMONLY);
+        case "cmsRound": {
+          using inputForm inputf = new inputForm(Info.Language == 0 ? "Enter the radius." : "半径を入力", inputForm.InputType.NUMONLY);
           inputf.Location = clickpoint;
           if (inputf.ShowDialog() != DialogResult.OK) break;
           dostock = gdi.SetLineCorner(System.Drawing.Drawing2D.LineJoin.Round, inputf.InputString);
           break;
-        case "cmsChamfer":
-          inputForm inputf2 = new inputForm(Info.Language == 0 ? "Enter the radius." : "半径を入力", inputForm.InputType.NUMONLY);
+        }
+        case "cmsChamfer": {
+          using inputForm inputf2 = new inputForm(Info.Language == 0 ? "Enter the radius." : "半径を入力", inputForm.InputType.NUMONLY);
           inputf2.Location = clickpoint;
           if (inputf2.ShowDialog() != DialogResult.OK) break;
           dostock = gdi.SetLineCorner(System.Drawing.Drawing2D.LineJoin.Bevel, inputf2.InputString);
           break;
+        }
         case "cmsCornerRelease":
           dostock = gdi.SetLineCorner(System.Drawing.Drawing2D.LineJoin.Miter, "0");
           break;
@@ -453,6 +458,8 @@ namespace Tomate {
     private void cutToolStripMenuItem_Click(object? sender, EventArgs? e) {
       if (Subs.isActivate(tcp)) {
         if (gdi.Selected()) {
+          // Cleared as in copy, so the cut items are pasted rather than an older image.
+          Clipboard.Clear();
           gdi.CutCopy(Page, ref store, true);
         }
       } else if (Subs.isActivate(rtbVariable)) {
@@ -483,7 +490,7 @@ namespace Tomate {
             DemoMsg(); return;
           }
           try {
-            Image img = Clipboard.GetImage();
+            using Image img = Clipboard.GetImage();
             Point p = tab.pb.PointToClient(Cursor.Position);
             ImgData data = gdi.Add(img, p);
             if (data != null) {
@@ -491,7 +498,8 @@ namespace Tomate {
             }
             tab.pb.Invalidate();
             img.Dispose();
-          } catch {
+          } catch (Exception ex) {
+            MessageBox.Show(ex.Message, Info.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
           }
         } else if (store.Count > 0) {
           if (Info.Trial && gdi.curPage.imgList.Count + store.Count - 1 > Info.MaxObjectInDemo) {
@@ -778,7 +786,7 @@ namespace Tomate {
         string[] str = sb[sb.Length - 1].Split('.');
         gdi.Pages.Name = str[0];
         gdi.Pages.Path = s.FileName;
-        _ = gdi.Save(s.FileName);
+        if (!gdi.Save(s.FileName)) return DialogResult.Cancel;
         Text = "TOMATE : " + gdi.Pages.Path.ToString();
         info = InfoMsg.project_save;
         addProjectHistory(gdi.Pages.Path, false);

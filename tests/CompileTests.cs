@@ -63,6 +63,31 @@ namespace Tomate.Tests
         }
 
         [Fact]
+        public void Compile_SelectorAndMessagePages_TakeUnscriptedItemsAndTurnEachPictureOnce()
+        {
+            using var form = new mainForm();
+            var gdi = TestUtil.Get<GdiExe>(form, "gdi");
+            var sel = new PageData(1, "_SEL_");
+            var msg = new PageData(2, "_MSG_");
+            foreach (var (pd, id, script) in new[] { (sel, "N1", "NEXT"), (sel, "P1", "PREV"), (sel, "S0", null), (msg, "L", "BTNL"), (msg, "M", "BTNM"), (msg, "R", "BTNR"), (msg, "M0", null) })
+                pd.imgList.Add(Box(id, 0, 0, 100, 20, script));
+            sel.imgList.Add(Box("N2", 0, 30, 100, 20, "NEXT"));
+            gdi.Pages.Page.AddRange([sel, msg]);
+            string folder = Path.Combine(Path.GetTempPath(), "hFsel" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Turn(true, false);
+                Assert.Equal(1, CompileImage.Compile(folder, gdi, "pi", false));
+                string pi = folder + "pi" + Path.DirectorySeparatorChar;
+                Assert.Contains("S0:460,0,20,100,1,0,0,0,#FF0000,#0000FF:", File.ReadAllLines(pi + "SEL.tmp"));
+                Assert.Contains("M0:460,0,20,100,1,0,0,0,#FF0000,#0000FF:", File.ReadAllLines(pi + "MSG.tmp"));
+                using (var png = new Bitmap(pi + "NEXT.png")) Assert.Equal(new Size(52, 102), png.Size);
+            }
+            finally { Directory.Delete(folder, true); }
+        }
+
+        [Fact]
         public void Compile_CannotWrite_ReturnsMinusOneWithErrorText()
         {
             using var form = new mainForm();

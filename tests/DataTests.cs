@@ -94,6 +94,24 @@ namespace Tomate.Tests
         }
 
         [Fact]
+        public void SaveAsThatCannotWriteKeepsTheChangesUnsaved()
+        {
+            using var form = new mainForm();
+            TestUtil.Get<GdiExe>(form, "gdi").curPage.imgList.Add(Box(10, 10));
+            object result = null;
+            // A name longer than the file system takes: the dialog accepts it and the write fails.
+            TestUtil.Answering("MessageBoxForm", m => m.DialogResult = DialogResult.Yes, () =>
+                TestUtil.Answering("DialogForm", m =>
+                {
+                    var d = TestUtil.Get<FileDialog>(m, "owner");
+                    var bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    ((Control)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(d)).Text = Path.Combine(Path.GetTempPath(), new string('p', 300) + ".tomate");
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", bf).Invoke(d, [null, EventArgs.Empty]);
+                }, () => result = TestUtil.Call(form, "SaveChanges")));
+            Assert.Equal(DialogResult.Cancel, result);
+        }
+
+        [Fact]
         public void UnreadableFilesGiveANewProjectOrNoPage()
         {
             string path = TempFile(".tomate");

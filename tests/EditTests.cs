@@ -63,10 +63,12 @@ namespace Tomate.Tests
             Assert.Equal(box.size, copy.size);
             Assert.True(copy.selected);
 
+            Clipboard.SetImage(new Bitmap(4, 4));
             Menu(f, "cmsCut");
             Assert.Equal(n, Items(f).Count);
-            Menu(f, "cmsPaste");
+            TestUtil.Answering("MessageBoxForm", m => m.Close(), () => Menu(f, "cmsPaste"));
             Assert.Equal(n + 1, Items(f).Count);
+            Assert.Equal(ImgData.ItemType.BOX, Items(f).Last().type);
 
             Menu(f, "cmsSelall");
             var g = F<DataGridView>(f, "dataGridView1");
@@ -169,6 +171,12 @@ namespace Tomate.Tests
             Assert.Equal(Color.White.ToArgb(), rtb.SelectionColor.ToArgb());
             rtb.Select(0, 3);
             Assert.Equal(Color.Black.ToArgb(), rtb.SelectionColor.ToArgb());
+
+            rtb.Text = "abc:\n";
+            TestUtil.Call(f, "AddText", "b");
+            Assert.Equal("abc:\nb:\n", rtb.Text);
+            TestUtil.Call(f, "RemoveText", "b");
+            Assert.Equal("abc:\n", rtb.Text);
         }
     }
 }

@@ -85,6 +85,43 @@ namespace Tomate.Tests
             Assert.Equal(new Rectangle(20, 20, 100, 70), new Rectangle(box.X, box.Y, box.W, box.H));
             Assert.Equal(rows + 1, g.RowCount);
             Assert.Equal(box.ID, g[1, 0].Value);
+
+            // Dragged up and to the left, the box lies between the same two corners.
+            var pb = F<CanvasTabPage>(f, "tab").pb;
+            TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 320, 90, 0));
+            TestUtil.Call(pb, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 220, 20, 0));
+            TestUtil.Call(pb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 220, 20, 0));
+            var back = F<GdiExe>(f, "gdi").curPage.imgList.Last();
+            Assert.Equal(new Rectangle(220, 20, 100, 70), new Rectangle(back.X, back.Y, back.W, back.H));
+        }
+
+        [Fact]
+        public void AddedFontFolderIsScannedAtStart_ATextInItsFontShowsThatFont()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "hFfont" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSerif.ttf", Path.Combine(dir, "serif.ttf"));
+            File.WriteAllLines(Info.FontPathList, new[] { dir });
+            try
+            {
+                using var f = Open();
+                int idx = Fonts.FontList.FindLastIndex(x => x.path.StartsWith(dir));
+                Assert.True(idx >= Fonts.RegisterdIndex);
+                var gdi = F<GdiExe>(f, "gdi");
+                gdi.curPage.imgList.Add(new ImgData(90, new Point(10, 10), new Size(100, 40), "abc", new Font(Fonts.FontList[idx].name, 20), Color.Black, Color.Black, Color.White) { findex = idx, ID = "T90" });
+                TestUtil.Call(f, "Btn_Click", F<Button>(f, "button1"), EventArgs.Empty);
+                var pb = F<CanvasTabPage>(f, "tab").pb;
+                TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 30, 0));
+                TestUtil.Call(pb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 50, 30, 0));
+                TestUtil.Call(pb, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 50, 30, 0));
+                Assert.StartsWith(Fonts.FontList[idx].name + Info.FontSep, F<Button>(f, "btnFont").Text);
+                Assert.Equal(Fonts.FontList[idx].name, F<TextBox>(f, "tbText").Font.Name);
+            }
+            finally
+            {
+                File.Delete(Info.FontPathList);
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]

@@ -16,7 +16,11 @@ namespace Tomate.Tests
             Assert.Equal(4, st.Max);
             Assert.Equal(4, st.Mode);
             Assert.Equal(4, st.Median);
-            Assert.Equal(Math.Sqrt(3), st.Sigma, 6);
+            Assert.Equal(Math.Sqrt(8.0 / 9), st.Sigma, 6);
+            Assert.Equal(4, st.calcModeAverage(5));
+
+            st = new Statistics(2) { Samples = new double[] { 3, 3 } };
+            Assert.Equal(3, st.calcStDlt());
         }
 
         [Fact]
@@ -43,6 +47,8 @@ namespace Tomate.Tests
             Assert.Equal("other", ScriptExe.execScript("dsp{[a]:4=four:*=other}", id));
             Assert.Equal("yes", ScriptExe.execScript("if{[a]>3:[x]:[y]}", id));
             Assert.Equal("no", ScriptExe.execScript("if{[a]>9:[x]:[y]}", id));
+            ScriptExe.InitVariable("i=1\nx=yes\ny=no");
+            Assert.Equal("no", ScriptExe.execScript("swi{[i]+=0:[x]:[y]}", id));
         }
 
         [Fact]
@@ -56,6 +62,21 @@ namespace Tomate.Tests
             Assert.Equal(new[] { "b", "c" }, fileIO.ExecHistory(path, "b", 2, false));
             Assert.Equal(new[] { "b" }, fileIO.ExecHistory(path, "c", 2, true));
             File.Delete(path);
+        }
+
+        [Fact]
+        public void OldSettingsFileLoadsItsWindowDataAndNoOtherType()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                Assert.True(fileIO.SaveToBinaryFile(new FormData { WinLoc = new Point(3, 4), WinSize = new Size(50, 60) }, path));
+                var fd = Assert.IsType<FormData>(fileIO.LoadFromBinaryFile(path, false));
+                Assert.Equal((new Point(3, 4), new Size(50, 60)), (fd.WinLoc, fd.WinSize));
+                Assert.True(fileIO.SaveToBinaryFile(new System.Collections.ArrayList { "x" }, path));
+                Assert.Null(fileIO.LoadFromBinaryFile(path, false));
+            }
+            finally { File.Delete(path); }
         }
     }
 }
