@@ -756,7 +756,8 @@ namespace Tomate {
       }
       // Variables are re-read from the editor so the saved project and the script engine agree.
       ScriptExe.InitVariable(rtbVariable.Text);
-      info = InfoMsg.project_save;
+      // Saved is shown only once a save has worked, not after a cancel or a failure.
+      info = InfoMsg.none;
       if (!newsave && !string.IsNullOrEmpty(gdi.Pages.Path)) {
         // A failed save here falls through to the Save As dialog.
         if (gdi.Save(gdi.Pages.Path)) {

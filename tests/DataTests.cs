@@ -109,6 +109,7 @@ namespace Tomate.Tests
                     typeof(FileDialog).GetMethod("OnClickOpenSaveButton", bf).Invoke(d, [null, EventArgs.Empty]);
                 }, () => result = TestUtil.Call(form, "SaveChanges")));
             Assert.Equal(DialogResult.Cancel, result);
+            Assert.NotEqual("project_save", TestUtil.Get<object>(form, "info").ToString());
         }
 
         [Fact]
