@@ -25,6 +25,20 @@ namespace Tomate.Tests
             Info.Rotate90 = r90; Info.Rotate270 = r270;
         }
 
+        // Compiles one normal page turned by 90 degrees into a new folder; check gets the folder and its package folder.
+        static void CompileTurned(GdiExe gdi, Action<string, string> check)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "hFcompile" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Turn(true, false);
+                Assert.Equal(1, CompileImage.Compile(folder, gdi, "pi", false));
+                check(folder, folder + "pi" + Path.DirectorySeparatorChar);
+            }
+            finally { Directory.Delete(folder, true); }
+        }
+
         [Fact]
         public void CalcRotate_MapsPageToDevice()
         {
@@ -45,21 +59,15 @@ namespace Tomate.Tests
             var pad = new PageData(1, "_PAD_");
             pad.imgList.Add(Box("K1", 0, 0, 40, 40, "(1)"));
             gdi.Pages.Page.Add(pad);
-            string folder = Path.Combine(Path.GetTempPath(), "hFcompile" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(folder);
-            try
+            CompileTurned(gdi, (folder, pi) =>
             {
-                Turn(true, false);
-                Assert.Equal(1, CompileImage.Compile(folder, gdi, "pi", false));
-                string pi = folder + "pi" + Path.DirectorySeparatorChar;
                 Assert.Equal("0:" + gdi.Pages.Page[0].Name, File.ReadAllLines(pi + "pages.tmp").Single());
                 Assert.Contains("BOX1:410,10,50,100,1,0,0,0,#FF0000,#0000FF:[count]", File.ReadAllLines(pi + "0.tmp"));
                 Assert.Contains("K1:440,0,40,40,1,0,0,0,#FF0000,#0000FF:(1)", File.ReadAllLines(pi + "PAD.tmp"));
                 using (var png = new Bitmap(pi + "0.png")) Assert.Equal(new Size(480, 800), png.Size);
                 Assert.True(File.Exists(pi + "PAD.png"));
                 Assert.True(File.Exists(folder + Info.ExecuteFile));
-            }
-            finally { Directory.Delete(folder, true); }
+            });
         }
 
         [Fact]
@@ -73,18 +81,12 @@ namespace Tomate.Tests
                 pd.imgList.Add(Box(id, 0, 0, 100, 20, script));
             sel.imgList.Add(Box("N2", 0, 30, 100, 20, "NEXT"));
             gdi.Pages.Page.AddRange([sel, msg]);
-            string folder = Path.Combine(Path.GetTempPath(), "hFsel" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(folder);
-            try
+            CompileTurned(gdi, (folder, pi) =>
             {
-                Turn(true, false);
-                Assert.Equal(1, CompileImage.Compile(folder, gdi, "pi", false));
-                string pi = folder + "pi" + Path.DirectorySeparatorChar;
                 Assert.Contains("S0:460,0,20,100,1,0,0,0,#FF0000,#0000FF:", File.ReadAllLines(pi + "SEL.tmp"));
                 Assert.Contains("M0:460,0,20,100,1,0,0,0,#FF0000,#0000FF:", File.ReadAllLines(pi + "MSG.tmp"));
                 using (var png = new Bitmap(pi + "NEXT.png")) Assert.Equal(new Size(52, 102), png.Size);
-            }
-            finally { Directory.Delete(folder, true); }
+            });
         }
 
         [Fact]
