@@ -497,7 +497,6 @@ namespace Tomate {
               dgv.AddData(data);
             }
             tab.pb.Invalidate();
-            img.Dispose();
           } catch (Exception ex) {
             MessageBox.Show(ex.Message, Info.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
           }
