@@ -165,7 +165,7 @@ namespace Tomate
         }
 
         //  タブが切り替わったとき
-        private void TabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        private void TabControlPage_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (tcp.SelectedIndex < 0)
             {
@@ -301,7 +301,7 @@ namespace Tomate
         }
 
         //  表示サイズ変更
-        private void Cb_SelectedIndexChanged(object sender, EventArgs e)
+        private void CbScale_SelectedIndexChanged(object sender, EventArgs e)
         {
             gdi.SetScale(cbScale.SelectedIndex);
             ActiveControl = tcp;
@@ -654,7 +654,7 @@ namespace Tomate
         }
 
         //  線、四角形、円などの描画モードを切り替えます
-        private void Btn_Click(object sender, EventArgs e)
+        private void BtnTool_Click(object sender, EventArgs e)
         {
             Button btn = (Button)sender;
 
@@ -666,41 +666,41 @@ namespace Tomate
             // find no selected items and leave existing shapes untouched.
             gdi.ClearSelect();
             chkPaint.Checked = false;
-            if (btn == button1)
+            if (btn == btnToolSelect)
             {
                 gdi.setMode(ImgData.ItemType.PTR);
                 buttons[0].BackColor = Color.Tomato;
             }
-            else if (btn == button2)
+            else if (btn == btnToolLine)
             {
                 gdi.setMode(ImgData.ItemType.LIN);
                 buttons[1].BackColor = Color.Tomato;
             }
-            else if (btn == button3)
+            else if (btn == btnToolBox)
             {
                 gdi.setMode(ImgData.ItemType.BOX);
                 buttons[2].BackColor = Color.Tomato;
                 chkLine.Checked = true;
             }
-            else if (btn == button4)
+            else if (btn == btnToolFillBox)
             {
                 gdi.setMode(ImgData.ItemType.FBX);
                 buttons[3].BackColor = Color.Tomato;
                 chkPaint.Checked = true;
             }
-            else if (btn == button5)
+            else if (btn == btnToolCircle)
             {
                 gdi.setMode(ImgData.ItemType.CCL);
                 buttons[4].BackColor = Color.Tomato;
                 chkLine.Checked = true;
             }
-            else if (btn == button6)
+            else if (btn == btnToolFillCircle)
             {
                 gdi.setMode(ImgData.ItemType.FCL);
                 buttons[5].BackColor = Color.Tomato;
                 chkPaint.Checked = true;
             }
-            else if (btn == button7)
+            else if (btn == btnToolText)
             {
                 gdi.setMode(ImgData.ItemType.STR);
                 buttons[6].BackColor = Color.Tomato;

@@ -66,7 +66,7 @@ namespace Tomate
             changeResolutionStripMenuItem = new ToolStripMenuItem();
             helpToolStripMenuItem = new ToolStripMenuItem();
             operationManualMenuItem = new ToolStripMenuItem();
-            scriptRefernceMenuItem = new ToolStripMenuItem();
+            scriptReferenceMenuItem = new ToolStripMenuItem();
             tutorialMenuItem = new ToolStripMenuItem();
             toolStripSeparator6 = new ToolStripSeparator();
             productToolStripMenuItem = new ToolStripMenuItem();
@@ -83,13 +83,13 @@ namespace Tomate
             spPict = new SplitContainer();
             spTools = new SplitContainer();
             flowLayoutPanel1 = new FlowLayoutPanel();
-            button1 = new Button();
-            button2 = new Button();
-            button3 = new Button();
-            button4 = new Button();
-            button5 = new Button();
-            button6 = new Button();
-            button7 = new Button();
+            btnToolSelect = new Button();
+            btnToolLine = new Button();
+            btnToolBox = new Button();
+            btnToolFillBox = new Button();
+            btnToolCircle = new Button();
+            btnToolFillCircle = new Button();
+            btnToolText = new Button();
             lblLineColor = new Label();
             btnLineColor = new Button();
             lblPaintColor = new Label();
@@ -121,7 +121,7 @@ namespace Tomate
             btnAddPage = new Button();
             btnTest = new Button();
             btnUpload = new Button();
-            button8 = new Button();
+            btnDebug = new Button();
             spProp = new SplitContainer();
             spMain = new SplitContainer();
             pnlTab = new Panel();
@@ -453,7 +453,7 @@ namespace Tomate
             // 
             // helpToolStripMenuItem
             // 
-            helpToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { operationManualMenuItem, scriptRefernceMenuItem, tutorialMenuItem, toolStripSeparator6, productToolStripMenuItem, upgradeToolStripMenuItem, toolStripSeparator7, aboutToolStripMenuItem });
+            helpToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { operationManualMenuItem, scriptReferenceMenuItem, tutorialMenuItem, toolStripSeparator6, productToolStripMenuItem, upgradeToolStripMenuItem, toolStripSeparator7, aboutToolStripMenuItem });
             helpToolStripMenuItem.Name = "helpToolStripMenuItem";
             helpToolStripMenuItem.Text = "ヘルプ(&H)";
             // 
@@ -463,11 +463,11 @@ namespace Tomate
             operationManualMenuItem.Text = "操作マニュアル";
             operationManualMenuItem.Click += operationManualMenuItem_Click;
             // 
-            // scriptRefernceMenuItem
+            // scriptReferenceMenuItem
             // 
-            scriptRefernceMenuItem.Name = "scriptRefernceMenuItem";
-            scriptRefernceMenuItem.Text = "スクリプトリファレンス";
-            scriptRefernceMenuItem.Click += scriptRefernceMenuItem_Click;
+            scriptReferenceMenuItem.Name = "scriptReferenceMenuItem";
+            scriptReferenceMenuItem.Text = "スクリプトリファレンス";
+            scriptReferenceMenuItem.Click += scriptReferenceMenuItem_Click;
             // 
             // tutorialMenuItem
             // 
@@ -549,13 +549,13 @@ namespace Tomate
             // 
             // flowLayoutPanel1
             // 
-            flowLayoutPanel1.Controls.Add(button1);
-            flowLayoutPanel1.Controls.Add(button2);
-            flowLayoutPanel1.Controls.Add(button3);
-            flowLayoutPanel1.Controls.Add(button4);
-            flowLayoutPanel1.Controls.Add(button5);
-            flowLayoutPanel1.Controls.Add(button6);
-            flowLayoutPanel1.Controls.Add(button7);
+            flowLayoutPanel1.Controls.Add(btnToolSelect);
+            flowLayoutPanel1.Controls.Add(btnToolLine);
+            flowLayoutPanel1.Controls.Add(btnToolBox);
+            flowLayoutPanel1.Controls.Add(btnToolFillBox);
+            flowLayoutPanel1.Controls.Add(btnToolCircle);
+            flowLayoutPanel1.Controls.Add(btnToolFillCircle);
+            flowLayoutPanel1.Controls.Add(btnToolText);
             flowLayoutPanel1.Controls.Add(chkLine);
             flowLayoutPanel1.Controls.Add(chkPaint);
             flowLayoutPanel1.Controls.Add(lblWidth);
@@ -577,75 +577,75 @@ namespace Tomate
             flowLayoutPanel1.Name = "flowLayoutPanel1";
             flowLayoutPanel1.SetFlowBreak(cbWidth, true);
             // 
-            // button1
+            // btnToolSelect
             // 
-            button1.BackColor = Color.OliveDrab;
-            button1.ForeColor = Color.White;
-            button1.Name = "button1";
-            button1.Size = new Size(48, 28);
-            button1.Text = "選択";
-            button1.UseVisualStyleBackColor = false;
-            button1.Click += Btn_Click;
+            btnToolSelect.BackColor = Color.OliveDrab;
+            btnToolSelect.ForeColor = Color.White;
+            btnToolSelect.Name = "btnToolSelect";
+            btnToolSelect.Size = new Size(48, 28);
+            btnToolSelect.Text = "選択";
+            btnToolSelect.UseVisualStyleBackColor = false;
+            btnToolSelect.Click += BtnTool_Click;
             // 
-            // button2
+            // btnToolLine
             // 
-            button2.BackColor = Color.OliveDrab;
-            button2.ForeColor = Color.White;
-            button2.Name = "button2";
-            button2.Size = new Size(48, 28);
-            button2.Text = "直線";
-            button2.UseVisualStyleBackColor = false;
-            button2.Click += Btn_Click;
+            btnToolLine.BackColor = Color.OliveDrab;
+            btnToolLine.ForeColor = Color.White;
+            btnToolLine.Name = "btnToolLine";
+            btnToolLine.Size = new Size(48, 28);
+            btnToolLine.Text = "直線";
+            btnToolLine.UseVisualStyleBackColor = false;
+            btnToolLine.Click += BtnTool_Click;
             // 
-            // button3
+            // btnToolBox
             // 
-            button3.BackColor = Color.OliveDrab;
-            button3.ForeColor = Color.White;
-            button3.Name = "button3";
-            button3.Size = new Size(48, 28);
-            button3.Text = "四角";
-            button3.UseVisualStyleBackColor = false;
-            button3.Click += Btn_Click;
+            btnToolBox.BackColor = Color.OliveDrab;
+            btnToolBox.ForeColor = Color.White;
+            btnToolBox.Name = "btnToolBox";
+            btnToolBox.Size = new Size(48, 28);
+            btnToolBox.Text = "四角";
+            btnToolBox.UseVisualStyleBackColor = false;
+            btnToolBox.Click += BtnTool_Click;
             // 
-            // button4
+            // btnToolFillBox
             // 
-            button4.BackColor = Color.OliveDrab;
-            button4.ForeColor = Color.White;
-            button4.Name = "button4";
-            button4.Size = new Size(48, 28);
-            button4.Text = "塗四角";
-            button4.UseVisualStyleBackColor = false;
-            button4.Click += Btn_Click;
+            btnToolFillBox.BackColor = Color.OliveDrab;
+            btnToolFillBox.ForeColor = Color.White;
+            btnToolFillBox.Name = "btnToolFillBox";
+            btnToolFillBox.Size = new Size(48, 28);
+            btnToolFillBox.Text = "塗四角";
+            btnToolFillBox.UseVisualStyleBackColor = false;
+            btnToolFillBox.Click += BtnTool_Click;
             // 
-            // button5
+            // btnToolCircle
             // 
-            button5.BackColor = Color.OliveDrab;
-            button5.ForeColor = Color.White;
-            button5.Name = "button5";
-            button5.Size = new Size(48, 28);
-            button5.Text = "円";
-            button5.UseVisualStyleBackColor = false;
-            button5.Click += Btn_Click;
+            btnToolCircle.BackColor = Color.OliveDrab;
+            btnToolCircle.ForeColor = Color.White;
+            btnToolCircle.Name = "btnToolCircle";
+            btnToolCircle.Size = new Size(48, 28);
+            btnToolCircle.Text = "円";
+            btnToolCircle.UseVisualStyleBackColor = false;
+            btnToolCircle.Click += BtnTool_Click;
             // 
-            // button6
+            // btnToolFillCircle
             // 
-            button6.BackColor = Color.OliveDrab;
-            button6.ForeColor = Color.White;
-            button6.Name = "button6";
-            button6.Size = new Size(48, 28);
-            button6.Text = "塗円";
-            button6.UseVisualStyleBackColor = false;
-            button6.Click += Btn_Click;
+            btnToolFillCircle.BackColor = Color.OliveDrab;
+            btnToolFillCircle.ForeColor = Color.White;
+            btnToolFillCircle.Name = "btnToolFillCircle";
+            btnToolFillCircle.Size = new Size(48, 28);
+            btnToolFillCircle.Text = "塗円";
+            btnToolFillCircle.UseVisualStyleBackColor = false;
+            btnToolFillCircle.Click += BtnTool_Click;
             // 
-            // button7
+            // btnToolText
             // 
-            button7.BackColor = Color.OliveDrab;
-            button7.ForeColor = Color.White;
-            button7.Name = "button7";
-            button7.Size = new Size(48, 28);
-            button7.Text = "文字";
-            button7.UseVisualStyleBackColor = false;
-            button7.Click += Btn_Click;
+            btnToolText.BackColor = Color.OliveDrab;
+            btnToolText.ForeColor = Color.White;
+            btnToolText.Name = "btnToolText";
+            btnToolText.Size = new Size(48, 28);
+            btnToolText.Text = "文字";
+            btnToolText.UseVisualStyleBackColor = false;
+            btnToolText.Click += BtnTool_Click;
             // 
             // lblLineColor
             // 
@@ -791,7 +791,7 @@ namespace Tomate
             flowLayoutPanel2.Controls.Add(btnAddPage);
             flowLayoutPanel2.Controls.Add(btnTest);
             flowLayoutPanel2.Controls.Add(btnUpload);
-            flowLayoutPanel2.Controls.Add(button8);
+            flowLayoutPanel2.Controls.Add(btnDebug);
             flowLayoutPanel2.Dock = DockStyle.Fill;
             flowLayoutPanel2.Name = "flowLayoutPanel2";
             flowLayoutPanel2.SetFlowBreak(btnTextWr, true);
@@ -866,7 +866,7 @@ namespace Tomate
             cbScale.DropDownStyle = ComboBoxStyle.DropDownList;
             cbScale.Name = "cbScale";
             cbScale.Size = new Size(70, 23);
-            cbScale.SelectedIndexChanged += Cb_SelectedIndexChanged;
+            cbScale.SelectedIndexChanged += CbScale_SelectedIndexChanged;
             // 
             // btnAddPage
             // 
@@ -889,13 +889,13 @@ namespace Tomate
             btnUpload.Text = "アップロード";
             btnUpload.Click += BtnUpload_Click;
             // 
-            // button8
+            // btnDebug
             // 
-            button8.Name = "button8";
-            button8.Size = new Size(60, 28);
-            button8.Text = "Debug";
-            button8.Visible = false;
-            button8.Click += button8_Click;
+            btnDebug.Name = "btnDebug";
+            btnDebug.Size = new Size(60, 28);
+            btnDebug.Text = "Debug";
+            btnDebug.Visible = false;
+            btnDebug.Click += btnDebug_Click;
             // 
             // spProp
             // 
@@ -1220,7 +1220,7 @@ namespace Tomate
         private ToolStripMenuItem changeResolutionStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem;
         private ToolStripMenuItem operationManualMenuItem;
-        private ToolStripMenuItem scriptRefernceMenuItem;
+        private ToolStripMenuItem scriptReferenceMenuItem;
         private ToolStripMenuItem tutorialMenuItem;
         private ToolStripSeparator toolStripSeparator6;
         private ToolStripMenuItem productToolStripMenuItem;
@@ -1237,13 +1237,13 @@ namespace Tomate
         private SplitContainer spPict;
         private SplitContainer spTools;
         private FlowLayoutPanel flowLayoutPanel1;
-        private Button button1;
-        private Button button2;
-        private Button button3;
-        private Button button4;
-        private Button button5;
-        private Button button6;
-        private Button button7;
+        private Button btnToolSelect;
+        private Button btnToolLine;
+        private Button btnToolBox;
+        private Button btnToolFillBox;
+        private Button btnToolCircle;
+        private Button btnToolFillCircle;
+        private Button btnToolText;
         private Label lblLineColor;
         private Button btnLineColor;
         private Label lblPaintColor;
@@ -1275,7 +1275,7 @@ namespace Tomate
         private Button btnAddPage;
         private Button btnTest;
         private Button btnUpload;
-        private Button button8;
+        private Button btnDebug;
         private SplitContainer spProp;
         private SplitContainer spMain;
         private Panel pnlTab;

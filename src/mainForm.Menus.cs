@@ -402,9 +402,9 @@ namespace Tomate {
             ExecSave(false);
             last_scale = gdi.SetScale(scale100);
             bgw = new BackgroundWorker();
-            bgw.DoWork += new DoWorkEventHandler(BackgroundWorker2_DoWork);
-            bgw.ProgressChanged += new ProgressChangedEventHandler(BackgroundWorker2_ProgressChanged);
-            bgw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackgroundWorker2_RunWorkerCompleted);
+            bgw.DoWork += new DoWorkEventHandler(Bgw_DoWork);
+            bgw.ProgressChanged += new ProgressChangedEventHandler(Bgw_ProgressChanged);
+            bgw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Bgw_RunWorkerCompleted);
             bgw.WorkerReportsProgress = true;
             bgw.RunWorkerAsync();
 
@@ -416,7 +416,7 @@ namespace Tomate {
         /// Runs on the worker thread. comp_err carries Compile's -1 to the completed handler, which
         /// runs on the UI thread; an exception reaches it as e.Error.
         /// </summary>
-        void BackgroundWorker2_DoWork(object sender, DoWorkEventArgs e) {
+        void Bgw_DoWork(object sender, DoWorkEventArgs e) {
             comp_err = false;
             int rc = CompileImage.Compile(Info.TempFolder, gdi, "pi", false);
             if(rc != -1) {
@@ -431,14 +431,14 @@ namespace Tomate {
             }
             else comp_err = true;
         }
-        void BackgroundWorker2_ProgressChanged(object sender, ProgressChangedEventArgs e) {
+        void Bgw_ProgressChanged(object sender, ProgressChangedEventArgs e) {
             wf.progressBar.Update();
         }
         /// <summary>
         /// Restores the state that execToolStripMenuItem_Click changed, in this order: scale, the
         /// scale combo (last_scale is used as its index), then the timers.
         /// </summary>
-        void BackgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+        void Bgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             wf.Close();
             if(!comp_err && e.Error == null) { // コンパイル成功
                 if(runform == null || !runform.isOpened) {
@@ -677,7 +677,7 @@ namespace Tomate {
             OpenUrl(murl[Info.Language]);
         }
 
-        private void scriptRefernceMenuItem_Click(object sender, EventArgs e)
+        private void scriptReferenceMenuItem_Click(object sender, EventArgs e)
         {
             string[] murl = ["https://www.docs-site.example/tomate/Tomate-Reference_EN.htm",
                              "https://www.docs-site.example/tomate/Tomate-Reference_JP.htm"];

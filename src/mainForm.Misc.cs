@@ -36,7 +36,7 @@ namespace Tomate
 
 			return file;
 		}
-		private void button8_Click(object sender, EventArgs e)
+		private void btnDebug_Click(object sender, EventArgs e)
 		{
 			dispDebug();
 		}

@@ -76,7 +76,7 @@ namespace Tomate
 
             dgv = new DgvExe(dataGridView1);
             src = new BindingSource();
-            buttons = [button1, button2, button3, button4, button5, button6, button7];
+            buttons = [btnToolSelect, btnToolLine, btnToolBox, btnToolFillBox, btnToolCircle, btnToolFillCircle, btnToolText];
             tbText.Font = Info.DefaultFont;   // gdi takes the font of new text items from tbText
 
             // Licence: a valid product file activates; without one the trial stays on.
@@ -133,11 +133,11 @@ namespace Tomate
                 (settingsToolStripMenuItem, "&Settings"), (soundToolStripMenuItem, "Sound list..."), (bgmToolStripMenuItem, "BGM list..."),
                 (imageToolStripMenuItem, "Image list..."), (optionsToolStripMenuItem, "Options..."),
                 (changeResolutionStripMenuItem, "Change resolution..."), (helpToolStripMenuItem, "&Help"),
-                (operationManualMenuItem, "Operation manual"), (scriptRefernceMenuItem, "Script reference"),
+                (operationManualMenuItem, "Operation manual"), (scriptReferenceMenuItem, "Script reference"),
                 (tutorialMenuItem, "Tutorials"), (productToolStripMenuItem, "Product code..."), (upgradeToolStripMenuItem, "Upgrade..."),
                 (aboutToolStripMenuItem, "About..."), (DownloadStripButton, "Output folder"),
-                (button1, "Select"), (button2, "Line"), (button3, "Box"), (button4, "F.Box"), (button5, "Circle"),
-                (button6, "F.Circle"), (button7, "Text"), (lblLineColor, "Line"), (lblPaintColor, "Paint"), (lblWidth, "Width"),
+                (btnToolSelect, "Select"), (btnToolLine, "Line"), (btnToolBox, "Box"), (btnToolFillBox, "F.Box"), (btnToolCircle, "Circle"),
+                (btnToolFillCircle, "F.Circle"), (btnToolText, "Text"), (lblLineColor, "Line"), (lblPaintColor, "Paint"), (lblWidth, "Width"),
                 (chkLine, "Line"), (chkPaint, "Paint"), (btnLeft, "Lft"), (btnCenter, "Ctr"), (btnRight, "Rgt"),
                 (btnUpper, "Top"), (btnMiddle, "Mid"), (btnBottom, "Btm"), (btnUp, "Forward"), (btnDown, "Back"),
                 (lblBColor, "Back"), (chkGrid, "Grid"), (lblFColor, "Color"), (btnTextWr, "Write"), (btnAddPage, "Add page"),
@@ -157,7 +157,7 @@ namespace Tomate
         private void InitTabController()
         {
             tcp = new TabControl { Dock = DockStyle.Fill, ContextMenuStrip = cmsTab };
-            tcp.SelectedIndexChanged += TabControl1_SelectedIndexChanged;
+            tcp.SelectedIndexChanged += TabControlPage_SelectedIndexChanged;
             tcp.Click += TabControlPage_Click;
             tcp.PreviewKeyDown += TabControlPage_PreviewKeyDown;
             tcp.KeyDown += TabControlPage_KeyDown;
@@ -177,7 +177,7 @@ namespace Tomate
 
         private void InitToDefault()
         {
-            Btn_Click(button1, EventArgs.Empty);
+            BtnTool_Click(btnToolSelect, EventArgs.Empty);
             curLineColor = curPaintColor = btnLineColor.BackColor = btnPaintColor.BackColor = Info.DefaultColor;
             curFontColor = btnFColor.BackColor = Info.DefaultFontColor;
             setBackColor(Info.DefaultBackColor);

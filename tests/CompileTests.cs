@@ -107,7 +107,7 @@ namespace Tomate.Tests
             var gdi = TestUtil.Get<GdiExe>(form, "gdi");
             gdi.Pages.Page[0].imgList.Add(Box("BOX1", 10, 20, 100, 50, ""));
             File.Delete(Info.TempFolder + "output.txt");
-            TestUtil.Call(form, "BackgroundWorker2_DoWork", null, null);
+            TestUtil.Call(form, "Bgw_DoWork", null, null);
             using var rf = new RunForm(gdi);
             var output = TestUtil.Get<TextBox>(rf, "tbOutput");
             bool Shows(string s)

@@ -16,7 +16,7 @@ namespace Tomate.Tests
         // A drag with a tool button on the canvas; the new item is selected.
         static ImgData Draw(mainForm f, string button, int x, int y)
         {
-            TestUtil.Call(f, "Btn_Click", F<Button>(f, button), EventArgs.Empty);
+            TestUtil.Call(f, "BtnTool_Click", F<Button>(f, button), EventArgs.Empty);
             var pb = F<CanvasTabPage>(f, "tab").pb;
             TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
             TestUtil.Call(pb, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x + 100, y + 60, 0));
@@ -51,7 +51,7 @@ namespace Tomate.Tests
         public void CopyPasteCutAndSelectAllDeleteChangeTheItems()
         {
             using var f = Open();
-            var box = Draw(f, "button3", 20, 20);
+            var box = Draw(f, "btnToolBox", 20, 20);
             F<TabControl>(f, "tcp").Focus();
             int n = Items(f).Count;
 
@@ -97,8 +97,8 @@ namespace Tomate.Tests
         public void OrderButtonsMenuAndAlignActOnTheSelection()
         {
             using var f = Open();
-            var a = Draw(f, "button3", 20, 20);
-            var b = Draw(f, "button3", 200, 20);
+            var a = Draw(f, "btnToolBox", 20, 20);
+            var b = Draw(f, "btnToolBox", 200, 20);
             TestUtil.Call(f, "ButtonDown_Click", null, null);
             Assert.True(Items(f).IndexOf(b) < Items(f).IndexOf(a));
             Menu(f, "cmsMoveTop");
@@ -128,7 +128,7 @@ namespace Tomate.Tests
         public void WriteButtonPutsTheTextBoxIntoTheSelectedTextItem()
         {
             using var f = Open();
-            var t = Draw(f, "button7", 20, 20);
+            var t = Draw(f, "btnToolText", 20, 20);
             Assert.Equal(ImgData.ItemType.STR, t.type);
             F<TextBox>(f, "tbText").Text = "Hello";
             TestUtil.Call(f, "BtnTextWr_Click", null, null);

@@ -13,9 +13,9 @@ namespace Tomate.Tests
         }
 
         // A drag with the box tool (or another) on the canvas from (x, 20) to (x + 100, 90).
-        static ImgData DrawBox(mainForm f, string button = "button3", int x = 20)
+        static ImgData DrawBox(mainForm f, string button = "btnToolBox", int x = 20)
         {
-            TestUtil.Call(f, "Btn_Click", F<Button>(f, button), EventArgs.Empty);
+            TestUtil.Call(f, "BtnTool_Click", F<Button>(f, button), EventArgs.Empty);
             var pb = F<CanvasTabPage>(f, "tab").pb;
             TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, 20, 0));
             TestUtil.Call(pb, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x + 100, 90, 0));
@@ -109,7 +109,7 @@ namespace Tomate.Tests
                 Assert.True(idx >= Fonts.RegisterdIndex);
                 var gdi = F<GdiExe>(f, "gdi");
                 gdi.curPage.imgList.Add(new ImgData(90, new Point(10, 10), new Size(100, 40), "abc", new Font(Fonts.FontList[idx].name, 20), Color.Black, Color.Black, Color.White) { findex = idx, ID = "T90" });
-                TestUtil.Call(f, "Btn_Click", F<Button>(f, "button1"), EventArgs.Empty);
+                TestUtil.Call(f, "BtnTool_Click", F<Button>(f, "btnToolSelect"), EventArgs.Empty);
                 var pb = F<CanvasTabPage>(f, "tab").pb;
                 TestUtil.Call(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 30, 0));
                 TestUtil.Call(pb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 50, 30, 0));
@@ -157,8 +157,8 @@ namespace Tomate.Tests
         public void RubberBandDrawnWhileTheTimerTicksSelectsAFilledAndAnEmptyBox_PaintShowsMixed()
         {
             using var f = Open();
-            var boxes = new[] { DrawBox(f), DrawBox(f, "button4", 200) };
-            TestUtil.Call(f, "Btn_Click", F<Button>(f, "button1"), EventArgs.Empty);
+            var boxes = new[] { DrawBox(f), DrawBox(f, "btnToolFillBox", 200) };
+            TestUtil.Call(f, "BtnTool_Click", F<Button>(f, "btnToolSelect"), EventArgs.Empty);
             var pb = F<CanvasTabPage>(f, "tab").pb;
             void Mouse(string ev, MouseButtons b, int x)
             {
@@ -189,7 +189,7 @@ namespace Tomate.Tests
         public void PaintAndLineClickedOnAMixedSelectionSetEveryItem()
         {
             using var f = Open();
-            var boxes = new[] { DrawBox(f), DrawBox(f, "button4", 200) };
+            var boxes = new[] { DrawBox(f), DrawBox(f, "btnToolFillBox", 200) };
             boxes[0].drawline = false;
             F<GdiExe>(f, "gdi").Select(new Point(20, 50), true);
             var (paint, line) = (F<CheckBox>(f, "chkPaint"), F<CheckBox>(f, "chkLine"));
