@@ -38,7 +38,7 @@ namespace Tomate
         public static List<int> History { get; set; } = new List<int>();
         [IgnoreMember]
         public static List<FontItem> FontList { get; set; } = new List<FontItem>();
-        public static int RegisterdIndex { get; set; }
+        public static int RegisteredIndex { get; set; }
         public static void Init()
         {
             // Runs first, so FilePath holds the saved folders before they are scanned.
@@ -56,7 +56,7 @@ namespace Tomate
 
             // Fonts at or above this position come from added folders, not from the system or user
             // folder.
-            RegisterdIndex = FontList.Count;
+            RegisteredIndex = FontList.Count;
             idx = 0;
             // FilePath holds only the folders the user added, so every one is scanned.
             for (; idx < FilePath.Count; idx++)

@@ -1261,7 +1261,7 @@ namespace Tomate
                         if (id.font != null)
                         {
                             // モデルと埋め込まれたフォントインデックス（システムはマイナス値）
-                            if (id.findex < Fonts.RegisterdIndex) 
+                            if (id.findex < Fonts.RegisteredIndex) 
                             {
                                 tb.Font = new Font(id.font.FontFamily, 12, id.font.Style);
                                 curFont = tb.Font;
@@ -1950,13 +1950,13 @@ namespace Tomate
 
             // When Subs.getEnclosing finds a part between single quotes, only that part is drawn;
             // otherwise the whole text is drawn.
-            string sentense = Subs.getEnclosing(id.text, "'", "'");
-            if( String.IsNullOrEmpty(sentense))
+            string sentence = Subs.getEnclosing(id.text, "'", "'");
+            if( String.IsNullOrEmpty(sentence))
             {
-                sentense = id.text;
+                sentence = id.text;
             }
 
-            string[] lines = sentense.Split('\n');
+            string[] lines = sentence.Split('\n');
             foreach (string ln in lines)
             {
                 // Text is split on \n and \r is trimmed, so CRLF and LF text break the same way.
@@ -2950,7 +2950,7 @@ namespace Tomate
                 {
                     foreach (ImgData id in curPage.imgList)
                     {
-                        if (seraching(id, e))
+                        if (searching(id, e))
                         {
                             if (zm_sh == 0)
                                 continue;
@@ -2969,7 +2969,7 @@ namespace Tomate
 
                     if (id != null)
                     {
-                        if (!seraching(id, e))
+                        if (!searching(id, e))
                         {
                             zm_sh = 0;
                             Cursor.Current = Cursors.Default;
@@ -2988,22 +2988,22 @@ namespace Tomate
         /// length of 200. A box's edge zones are SelectMargin px wide, just outside the frame
         /// widened by its line width.
         /// </summary>
-        private bool seraching(ImgData id, Point e)
+        private bool searching(ImgData id, Point e)
         {
-            int magin;        // 枠線からの感度
+            int margin;       // 枠線からの感度
             int c;              // 線幅の半分
             if (id.type == ImgData.ItemType.LIN)
             {
-                magin = (int)((10.0f - zoom) + 1);
+                margin = (int)((10.0f - zoom) + 1);
                 c = 0;
             }
             else
             {
-                magin = (int)(id.linewidth * zoom);
+                margin = (int)(id.linewidth * zoom);
                 c = Info.SelectMargin;
             }
 
-            if (id.selected && isContain(id, e, magin + c))
+            if (id.selected && isContain(id, e, margin + c))
             {
                 if (id.type == ImgData.ItemType.LIN)
                 {
@@ -3033,7 +3033,7 @@ namespace Tomate
                 }
                 else
                 {
-                    Rectangle rct = convRect(id.locate, id.size, magin);
+                    Rectangle rct = convRect(id.locate, id.size, margin);
 
                     if (e.X <= rct.Left && e.X >= rct.Left - c) // 左辺
                     {

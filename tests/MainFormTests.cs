@@ -106,7 +106,7 @@ namespace Tomate.Tests
             {
                 using var f = Open();
                 int idx = Fonts.FontList.FindLastIndex(x => x.path.StartsWith(dir));
-                Assert.True(idx >= Fonts.RegisterdIndex);
+                Assert.True(idx >= Fonts.RegisteredIndex);
                 var gdi = F<GdiExe>(f, "gdi");
                 gdi.curPage.imgList.Add(new ImgData(90, new Point(10, 10), new Size(100, 40), "abc", new Font(Fonts.FontList[idx].name, 20), Color.Black, Color.Black, Color.White) { findex = idx, ID = "T90" });
                 TestUtil.Call(f, "BtnTool_Click", F<Button>(f, "btnToolSelect"), EventArgs.Empty);
