@@ -141,7 +141,7 @@ namespace Tomate
         /// <summary>
         /// Whether the control or one of its children has the keyboard focus.
         /// </summary>
-        public static bool isActivate(Control c)
+        public static bool hasFocus(Control c)
         {
             return c.ContainsFocus;
         }

@@ -208,7 +208,7 @@ namespace Tomate
         private void mainForm_KeyDown(object sender, KeyEventArgs e)
         {
             gdi.ModifyKey(e.KeyCode);
-            if (!Subs.isActivate(tcp))
+            if (!Subs.hasFocus(tcp))
             {
                 return;
             }

@@ -54,8 +54,8 @@ namespace Tomate {
     }
 
     private void TbText_KeyDown(object sender, KeyEventArgs e) {
-      // Keys are swallowed whenever Subs.isActivate returns false for this box.
-      if (!Subs.isActivate(tbText)) {
+      // Keys are swallowed whenever Subs.hasFocus returns false for this box.
+      if (!Subs.hasFocus(tbText)) {
         e.Handled = true;
       }
     }
@@ -120,7 +120,7 @@ namespace Tomate {
     }
 
     private void RichTextBox_KeyDown(object sender, KeyEventArgs e) {
-      if (!Subs.isActivate((RichTextBox)sender)) {
+      if (!Subs.hasFocus((RichTextBox)sender)) {
         e.Handled = true;
         return;
       }
@@ -456,32 +456,32 @@ namespace Tomate {
     }
 
     private void cutToolStripMenuItem_Click(object? sender, EventArgs? e) {
-      if (Subs.isActivate(tcp)) {
+      if (Subs.hasFocus(tcp)) {
         if (gdi.Selected()) {
           // Cleared as in copy, so the cut items are pasted rather than an older image.
           Clipboard.Clear();
           gdi.CutCopy(Page, ref store, true);
         }
-      } else if (Subs.isActivate(rtbVariable)) {
+      } else if (Subs.hasFocus(rtbVariable)) {
         rtbVariable.Cut();
       }
     }
 
     private void copyToolStripMenuItem_Click(object? sender, EventArgs? e) {
-      if (Subs.isActivate(tcp)) {
+      if (Subs.hasFocus(tcp)) {
         if (gdi.Selected()) {
           // The clipboard is cleared because Paste prefers a clipboard image over the internal
           // store. A stale image would otherwise win.
           Clipboard.Clear();
           gdi.CutCopy(Page, ref store, false);
         }
-      } else if (Subs.isActivate(rtbVariable)) {
+      } else if (Subs.hasFocus(rtbVariable)) {
         rtbVariable.Copy();
       }
     }
 
     private void pasteToolStripMenuItem_Click(object? sender, EventArgs? e) {
-      if (Subs.isActivate(tcp)) {
+      if (Subs.hasFocus(tcp)) {
         TaskStack.Stack(gdi.curPage);
         if (Clipboard.ContainsImage()) {
           // In trial mode, paste is refused when page objects plus stored objects, minus one,
@@ -506,7 +506,7 @@ namespace Tomate {
           }
           gdi.Paste(store);
         }
-      } else if (Subs.isActivate(rtbVariable)) {
+      } else if (Subs.hasFocus(rtbVariable)) {
         rtbVariable.Paste();
       }
     }
