@@ -610,10 +610,10 @@ namespace Tomate
         /// </summary>
         public void DeletePage(int idx)
         {
-            int num = Pages.GetPageIndex(idx);
-            if (num > -1 && num < Pages.Page.Count)
+            int pos = Pages.GetPageIndex(idx);
+            if (pos > -1 && pos < Pages.Page.Count)
             {
-                Pages.Page.RemoveAt(num);
+                Pages.Page.RemoveAt(pos);
             }
         }
 
@@ -915,7 +915,7 @@ namespace Tomate
         /// </summary>
         public int SetScale(int n)
         {
-            int num = curScale;
+            int prev = curScale;
 
             // 0..38
             if (n < 20)
@@ -930,7 +930,7 @@ namespace Tomate
             pbPage.Invalidate();
             curScale = n;
 
-            return num;
+            return prev;
         }
 
         public int getScale()

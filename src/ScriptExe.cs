@@ -35,12 +35,12 @@ namespace Tomate
 						// value, so "a=b=5" adds both a and b with value "5". A line without '='
 						// adds a key with an empty value.
 						var ss = line.Split(new[] { "=" }, StringSplitOptions.None);
-						int num = ss.Length - 1;
-						var vals = ss[num];
+						int last = ss.Length - 1;
+						var vals = ss[last];
 						// The two characters backslash and n in the file become a real line break
 						// in the value.
 						vals = vals.Replace(@"\n", "\n");
-						for (int i = 0, l = num; i < l; i++)
+						for (int i = 0; i < last; i++)
 							VarList.Add(new Variable(ss[i].Trim(), vals.Trim()));
 					}
 					else
