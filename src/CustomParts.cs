@@ -77,11 +77,6 @@ namespace Tomate
 
                 var (sx, sy, sw, sh) = CompileImage.CalcRotate(x.X, x.Y, x.W, x.H);
 
-                int sx_ = sx;
-                int sy_ = sy;
-                int sw_ = sw;
-                int sh_ = sh;
-
                 int sound = CompileImage.getSound(x);
                 // The V flag is written as 1 or 0.
                 int V = (x.V == true) ? 1 : 0;
@@ -92,10 +87,10 @@ namespace Tomate
                 // Line format is ID:x,y,w,h,V,B,P,sound,#line,#paint:script, optionally followed
                 // by :fnt{file,size,align,r,g,b}. Colours drop alpha, so R=255 G=0 B=128 becomes
                 // #FF0080.
-                add += $"{x.ID}:{sx_},{sy_},{sw_},{sh_},{V},{x.B},{x.P},{sound},{Lcolor},{Pcolor}:{x.Script}";
+                add += $"{x.ID}:{sx},{sy},{sw},{sh},{V},{x.B},{x.P},{sound},{Lcolor},{Pcolor}:{x.Script}";
 
                 // Only (MSG) and (DISP) items carry font data in the keypad.
-                if (script.ToUpper() == "(MSG)" || script == "(DISP)")
+                if (script == "(MSG)" || script == "(DISP)")
                 {
                     x.findex = Fonts.GetIndex(x.font.Name);
                     // Font size is truncated to int after scaling by Info.FontSizeFix. Only the
@@ -133,11 +128,6 @@ namespace Tomate
         {
             String add = "";
 
-            int sx_;
-            int sy_;
-            int sw_;
-            int sh_;
-
             string[] sel = new string[MAX_ITEMS];
             List<string> prev = new List<string>();
             List<string> next = new List<string>();
@@ -154,18 +144,13 @@ namespace Tomate
 
                 var (sx, sy, sw, sh) = CompileImage.CalcRotate(x.X, x.Y, x.W, x.H);
 
-                sx_ = sx;
-                sy_ = sy;
-                sw_ = sw;
-                sh_ = sh;
-
                 int sound = CompileImage.getSound(x);
                 int V = (x.V == true) ? 1 : 0;
 
                 String Lcolor = string.Format("#{0:X2}{1:X2}{2:X2}", x.Lcolor.R, x.Lcolor.G, x.Lcolor.B);
                 String Pcolor = string.Format("#{0:X2}{1:X2}{2:X2}", x.Pcolor.R, x.Pcolor.G, x.Pcolor.B);
 
-                add += $"{x.ID}:{sx_},{sy_},{sw_},{sh_},{V},{x.B},{x.P},{sound},{Lcolor},{Pcolor}:{x.Script}";
+                add += $"{x.ID}:{sx},{sy},{sw},{sh},{V},{x.B},{x.P},{sound},{Lcolor},{Pcolor}:{x.Script}";
 
                 if (x.font != null)
                 {
@@ -256,11 +241,6 @@ namespace Tomate
             List<string> bg = new List<string>();
             String add = "";
 
-            int sx_;
-            int sy_;
-            int sw_;
-            int sh_;
-
             foreach (ImgData x in pd.imgList)
             {
                 // INI items are written to MSG.tmp but never placed in any image.
@@ -296,10 +276,8 @@ namespace Tomate
                 // are left unchanged.
                 var plus_linewidth = (int)(x.linewidth / 2.0f);
                 var (sx, sy, sw, sh) = CompileImage.CalcRotate(x.X, x.Y, x.W, x.H); //ボタンは特殊で上方向に線を超えて処理するので補正
-                sx_ = sx;
-                sy_ = sy;
-                sw_ = sw + plus_linewidth;
-                sh_ = sh + plus_linewidth;
+                sw += plus_linewidth;
+                sh += plus_linewidth;
 
                 int sound = CompileImage.getSound(x);
                 int V = (x.V == true) ? 1 : 0;
@@ -307,7 +285,7 @@ namespace Tomate
                 String Lcolor = string.Format("#{0:X2}{1:X2}{2:X2}", x.Lcolor.R, x.Lcolor.G, x.Lcolor.B);
                 String Pcolor = string.Format("#{0:X2}{1:X2}{2:X2}", x.Pcolor.R, x.Pcolor.G, x.Pcolor.B);
 
-                add += $"{x.ID}:{sx_},{sy_},{sw_},{sh_},{V},{x.B},{x.P},{sound},{Lcolor},{Pcolor}:{x.Script}";
+                add += $"{x.ID}:{sx},{sy},{sw},{sh},{V},{x.B},{x.P},{sound},{Lcolor},{Pcolor}:{x.Script}";
 
                 if (x.font != null)
                 {

@@ -223,7 +223,6 @@ namespace Tomate
         /// </summary>
         public static Pages ToPages2(Pages pg){
             if(pg != null){
-                pg.Pixel2 = new SizeData();
                 pg.Pixel2 = SizeData.FromSize(pg.Pixel);
                 for(int i = 0; i < pg.Page.Count; i++){
                     pg.Page[i] = ToPageData2(pg.Page[i]);

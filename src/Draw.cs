@@ -14,7 +14,7 @@ namespace Tomate
             Color Pcolor = id.Pcolor;
             Color Fcolor = id.Fcolor;
             Bitmap bitmap = id.bitmap;
-            float lw = ((float)id.linewidth) * Zoom;
+            float lw = id.linewidth * Zoom;
             Pen pen = new Pen(Lcolor, lw)
             {
                 DashStyle = id.lineStyle

@@ -2572,8 +2572,8 @@ namespace Tomate
                 {
                     DX += zx;
                     DY += zy;
-                    bx = (float)DX / zoom;
-                    by = (float)DY / zoom;
+                    bx = DX / zoom;
+                    by = DY / zoom;
                 }
 
                 if (zm_sh != 15)
@@ -2761,7 +2761,7 @@ namespace Tomate
                 return true;
             }
 
-            float rate = (float)(ih - iy) / (float)(iw - ix);
+            float rate = (float)(ih - iy) / (iw - ix);
 
             if ((sx + sw < Math.Min(ix, iw)) || (sx > Math.Max(ix, iw)) || (sy + sh < Math.Min(iy, ih)) || (sy > Math.Max(iy, ih)))
             {
@@ -2863,7 +2863,7 @@ namespace Tomate
                 return false;
             }
 
-            float mgn = (float)(id.H - id.Y) / (float)(id.W - id.X);
+            float mgn = (float)(id.H - id.Y) / (id.W - id.X);
             float seg = id.Y - id.X * mgn;
 
             l = (int)(mgn * pp.X + seg);

@@ -145,7 +145,7 @@ namespace Tomate {
             // twice.
             foreach(var id in ids) foreach(ImgData data in pd.imgList) {
                 if(id==data.ID) {
-                    int n = (int)((float)data.linewidth / 2.0f + 0.5f);
+                    int n = (int)(data.linewidth / 2.0f + 0.5f);
                     if(minx > data.X-n) minx = data.X-n; 
                     if(miny > data.Y-n) miny = data.Y-n; 
                     if(maxx < data.X+data.W+n) maxx = data.W+data.X+n; 

@@ -612,7 +612,7 @@ namespace Tomate {
             gdi.Pages.cdImage = new();
           }
 
-          Text = Info.AppName + " : " + gdi.Pages.Path.ToString();
+          Text = Info.AppName + " : " + gdi.Pages.Path;
           Page = 0;
           tcp.SelectedIndex = 0;
           PageData tmpPage = gdi.Pages.Page[0];
@@ -787,7 +787,7 @@ namespace Tomate {
         gdi.Pages.Name = str[0];
         gdi.Pages.Path = s.FileName;
         if (!gdi.Save(s.FileName)) return DialogResult.Cancel;
-        Text = "TOMATE : " + gdi.Pages.Path.ToString();
+        Text = "TOMATE : " + gdi.Pages.Path;
         info = InfoMsg.project_save;
         addProjectHistory(gdi.Pages.Path, false);
 
