@@ -520,7 +520,7 @@ namespace Tomate
         }
 
         /// <summary>
-        /// Acts on selected items whose type is the enum's zero value. cnt tracks the list position
+        /// Acts on selected image items (ItemType.IMG). cnt tracks the list position
         /// of id, so imgList[cnt] is the same item. A 90° turn swaps width and height and the two
         /// ratio components. Returns true if any item matched.
         /// </summary>
@@ -531,7 +531,7 @@ namespace Tomate
 
             foreach (ImgData id in curPage.imgList)
             {
-                if (id.selected && id.type == 0)
+                if (id.selected && id.type == ImgData.ItemType.IMG)
                 {
                     id.bitmap = (Bitmap)id.bitmap.Clone(); // Mono ignores flips on a bitmap once drawn
                     switch (flip)

@@ -658,7 +658,7 @@ namespace Tomate
         {
             Button btn = (Button)sender;
 
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < buttons.Length; i++)
             {
                 buttons[i].BackColor = Color.OliveDrab;
             }
@@ -1055,9 +1055,9 @@ namespace Tomate
 
         private void TbScript_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Enter (13) and Escape (27) are swallowed so they do not add a character or beep.
+            // Enter and Escape are swallowed so they do not add a character or beep.
             // Enter commits through KeyDown.
-            if (e.KeyChar == 13 || e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Enter || e.KeyChar == (char)Keys.Escape)
             {
                 e.Handled = true;
             }

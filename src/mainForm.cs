@@ -167,7 +167,7 @@ namespace Tomate {
     private void TbFind_KeyPress(object sender, KeyPressEventArgs e) {
       // Enter and Esc are marked handled so the character is not inserted or processed further.
       // The search itself runs in KeyDown.
-      if (e.KeyChar == '\r' || e.KeyChar == (char)27) { e.Handled = true; }
+      if (e.KeyChar == '\r' || e.KeyChar == (char)Keys.Escape) { e.Handled = true; }
     }
 
     private void TbFind_KeyDown(object sender, KeyEventArgs e) {
