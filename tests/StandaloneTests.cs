@@ -2,7 +2,7 @@ using System.IO;
 
 namespace Tomate.Tests
 {
-    /// <summary>Parts of the first commit that stand alone: statistics, item drawing, scripts, history lists.</summary>
+    /// <summary>Parts that stand alone: statistics, item drawing, scripts, history lists.</summary>
     public class StandaloneTests
     {
         [Fact]
